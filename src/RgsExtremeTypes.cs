@@ -1,0 +1,12 @@
+/*
+ * Lists extreme kinds: none, minimum and maximum.
+ */
+namespace Selsanix
+{
+	public enum RgsExtremeTypes
+	{
+		None,
+		Min,
+		Max
+	}
+}

@@ -1,0 +1,13 @@
+/*
+ * Lists version text formats: default, with build, short and long.
+ */
+namespace Selsanix
+{
+	public enum VersionFormats
+	{
+		Default,
+		WithBuild,
+		Short,
+		Long
+	}
+}
