@@ -1689,7 +1689,7 @@ namespace Selsanix
                     // The value is parsed and range-checked against Id.Range. On success, result
                     // holds the converted value.
                     ValidateResults valid = Tools.ValidateValue(e.FormattedValue, param.Type, param.Id.Range, ref result);
-                    if (valid == ValidateResults.Valid)
+                    if (valid == ValidateResults.Success)
                     {
                         param.SetValue(result);
                         OnParamChanged(new AParamEventArgs(param));

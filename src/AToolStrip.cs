@@ -118,7 +118,7 @@ namespace Selsanix
     protected override void OnMouseEnter(EventArgs e)
     {
       base.OnMouseEnter(e);
-      if (this.toolTipsType == ToolTipsTypes.None)
+      if (this.toolTipsType == ToolTipsTypes.Disabled)
         return;
       if (this.toolTip == null)
       {
@@ -133,7 +133,7 @@ namespace Selsanix
     protected override void OnMouseMove(MouseEventArgs mea)
     {
       base.OnMouseMove(mea);
-      if (this.toolTipsType == ToolTipsTypes.None)
+      if (this.toolTipsType == ToolTipsTypes.Disabled)
         return;
       ToolStripItem itemAt = this.GetItemAt(mea.Location);
       // The hint text is reset only when the item under the cursor changes, not on every mouse

@@ -214,7 +214,7 @@ namespace Selsanix {
 				string text = null;
 				object value = null;
 				ValidateResults result = Tools.ValidateValue(e.FormattedValue, cell.ValueType, validateRange, ref value);
-				if (result == ValidateResults.Ok) {
+				if (result == ValidateResults.Success) {
 					// remove error message
 					grid_ParamValidateError(string.Empty);
 				}

@@ -152,8 +152,8 @@ namespace Selsanix
 			sp = Point.Empty;
 			er = new EvalRange();
 			status = new StatusFields();
-			action = new ActionInfo(Actions.None);
-			lastAction = new ActionInfo(Actions.None);
+			action = new ActionInfo(Actions.None, null, 0);
+			lastAction = new ActionInfo(Actions.None, null, 0);
 			closeRequest = closing = false;
 
 			Tools.AddDebugMsg("Pipe communication");

@@ -295,7 +295,7 @@ namespace Selsanix
                 //Eval
                 case Actions.Integrate:
                     // With pressure correction on, the integrated value is shown corrected.
-                    status.ThickCnt = cfg.EvalPressCorr ? Eval.Correct(Eval.cen) : Eval.cen;
+                    status.ThickCnt = cfg.EvalPressCorr ? Eval.Correct(Eval.cen, 0, 0) : Eval.cen;
                     UpdateStatus();
                     break;
                 //Calib

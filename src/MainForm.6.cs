@@ -1,4 +1,3 @@
-using GarleTor;
 using System;
 using System.Drawing;
 using System.Management;

@@ -7,11 +7,7 @@ namespace Selsanix
   using System.Reflection;
   using System.Collections.Generic;
   using System.Windows.Forms;
-  using AForms;
-  using AppCore;
-  using AppForms;
   using VistaStrip;
-  using VistaUtils;
 
   public partial class MainForm: Form, IMsgLogForm
   {

@@ -595,7 +595,7 @@ namespace Selsanix
 
             object dst = null;
             ValidateResults res = Tools.ValidateValue(e.SrcValue, e.Cell.ValueType, string.Empty, ref dst);
-            if (res == ValidateResults.OK)
+            if (res == ValidateResults.Success)
             {
                 e.DstValue = dst;
             }

@@ -2379,9 +2379,9 @@ namespace Selsanix
             // A parsed value is accepted into the cell and written to the row's AxfData through
             // mf.SetFrameValue. The other results cancel the edit, with a message for format and
             // range errors and no message in the default branch.
-            switch (Tools.ValidateValue(e.SrcValue, e.Cell.ValueType, string.Empty, out value))
+            switch (Tools.ValidateValue(e.SrcValue, e.Cell.ValueType, string.Empty, ref value))
             {
-                case ValidateResults.OK:
+                case ValidateResults.Success:
                     {
                         e.DstValue = value;
                         AxfData a = (AxfData)gridValues.Rows[e.Cell.RowIndex].Tag;

@@ -16,51 +16,6 @@ namespace Selsanix
 
   /// <summary>
   /// 
-  /// this enum defines set of identifiers to identify types of messages.
-  /// Global hash table "Axl.Log" holds Int64 id (Tick count)/GlobalMsg pairs of log messages
-  /// 
-  ///  </summary>
-  public enum MsgTypes
-  {
-    /// <summary>
-    /// 
-    /// message contains timestamp only
-    /// 
-    /// </summary>
-    None,
-    /// <summary>
-    /// 
-    /// functions/procedures call : "- LoadImage(...)"
-    /// 
-    /// </summary>
-    Call,
-    /// <summary>
-    ///
-    /// some frequently used message: variable change, start ... stop
-    /// 
-    /// </summary>
-    Info,
-    /// <summary>
-    /// 
-    /// important but not critical messages
-    /// 
-    /// </summary>
-    Warning,
-    /// <summary>
-    /// 
-    /// critical error, program can continue
-    /// 
-    /// </summary>
-    Error,
-    /// <summary>
-    /// 
-    /// fatal programm error, program must abort!
-    /// 
-    /// </summary>
-    Fatal
-  }
-  /// <summary>
-  /// 
   /// structure holds one row of data inside "AxlCrl.LogMessages" arraylist
   /// 
   /// </summary>
@@ -86,86 +41,6 @@ namespace Selsanix
       Module = aModule;
       Time   = aTime;
     }
-  }
-  /// <summary>
-  /// 
-  /// enum types for "ActionInfo"
-  /// 
-  /// </summary>
-  public enum Actions
-  {
-    /// <summary>
-    /// 
-    /// Close main app
-    /// 
-    /// </summary>
-    Close,
-    /// <summary>
-    /// 
-    /// image wasn't loaded after program startup, ask user to select file
-    /// 
-    /// </summary>
-    Select,
-    /// <summary>
-    /// 
-    /// queue "Axl.GlobalMessages" contains data for current form
-    /// 
-    /// </summary>
-    GlobalMassages,
-    /// <summary>
-    /// 
-    /// "Axl.Paths" or "Axl.Colors" changed
-    /// 
-    /// </summary>
-    Paths,
-    /// <summary>
-    /// 
-    /// "Axl.Conversion" changed
-    /// 
-    /// </summary>
-    Conversion,
-    /// <summary>
-    /// 
-    /// paths in "Axl.Paths" ("Axl.Colors") are valid (not empty) and exists
-    /// 
-    /// </summary>
-    PathsExists,
-    /// <summary>
-    /// 
-    /// analysa was stoped, ready to run next analysis
-    /// 
-    /// </summary>
-    AnalysisEnded,
-    /// <summary>
-    /// 
-    /// RotCrl has new camera settings
-    /// 
-    /// </summary>
-    Camera,
-    /// <summary>
-    /// 
-    /// main form wants to get tag/checked of control
-    /// 
-    /// </summary>
-    GetTag,
-    /// <summary>
-    /// 
-    /// sets values of status strip labels
-    /// 
-    /// </summary>
-    Status,
-    /// <summary>
-    /// 
-    /// prevent ending application if "True" else allow
-    /// 
-    /// </summary>
-    PreventEnd,
-    /// <summary>
-    /// 
-    /// analysys started, next analysis disabled
-    /// 
-    /// </summary>
-    AnalyzeDisable
   }
 
   /// <summary>
@@ -400,6 +275,29 @@ namespace Selsanix
       this.G = G;
       this.R = R;
       this.V = 0;
+    }
+  }
+  /// <summary>
+  /// 
+  /// structure for B/G/R byte values of one frame pixel
+  /// 
+  /// </summary>
+  public struct TBGR
+  {
+    public byte B;
+    public byte G;
+    public byte R;
+
+    /// <summary>
+    /// 
+    /// constructor
+    /// 
+    /// </summary>
+    public TBGR(byte B, byte G, byte R)
+    {
+      this.B = B;
+      this.G = G;
+      this.R = R;
     }
   }
   /// <summary>

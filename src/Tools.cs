@@ -882,7 +882,7 @@ namespace Selsanix
             WinApi.SetWindowLong(aHandle, WinApi.GWL_EXSTYLE, ExStyle);
         }
         // Colors
-        public static Color AdjustColor(Color aColor, int aDelta) //aDelta puede ser +-
+        public static Color AdjustColor(this Color aColor, int aDelta) //aDelta puede ser +-
         {
             // Every channel is shifted by the same delta and clamped to 0..255. Alpha is reset to
             // opaque.
