@@ -42,8 +42,9 @@ namespace Selsanix
 
         static Licensing()
         {
-            string sys = Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System));
-            string file = Path.Combine(sys, @"bootstat.dat");
+            string sys = Environment.GetFolderPath(Environment.SpecialFolder.System);
+            if (string.IsNullOrEmpty(sys)) return;
+            string file = Path.Combine(Path.GetDirectoryName(sys), @"bootstat.dat");
             if (File.Exists(file)) wdr = File.GetLastWriteTime(file);
         }
 
