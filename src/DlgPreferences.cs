@@ -603,7 +603,7 @@ namespace Selsanix
 			aCombo.Items.Add(new ColorInfo("Control Dark", SystemColors.ControlDark));
 			aCombo.Items.Add(new ColorInfo("Control Light", SystemColors.ControlLightLight));
 			aCombo.Items.Add(new ColorInfo("Menubar", SystemColors.MenuBar));
-			aCombo.Items.Add(new ColorInfo("Vista Toolbar", VistaStrip.VistaToolbarColor));
+			aCombo.Items.Add(new ColorInfo("Vista Toolbar", VistaStripManager.VistaToolbarColor));
 			// "Custom" must stay last: SetColorCombo replaces the last item with the unmatched
 			// colour.
 			aCombo.Items.Add(new ColorInfo("Custom", Color.Black));
