@@ -137,8 +137,7 @@ namespace Selsanix
 			pen.MiterLimit = 0;
 			brush = new SolidBrush(Color.White);
 			tslLogo.ToolTipText = string.Format("{0}\nVersion: {1}", AppInfo.Description, AppInfo.VersionText(VersionFormats.Long));
-			// The label receives a font built from a temporary one that is then disposed.
-			using (Font f = new Font(Font, FontStyle.Bold)) tslProjectName.Font = f;
+			tslProjectName.Font = new Font(Font, FontStyle.Bold);
 			recentFiles = new List<string>();
 			pic = new MainPicture();
 			pic.Mask.MaskFont = Font;

@@ -1,0 +1,207 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Selsanix.Tests
+{
+    public class MainPictureTests
+    {
+        /// <summary>
+        /// Loads a made w x h BMP whose pixel (x, y) has the colour Px(x, y).
+        /// </summary>
+        private static MainPicture Made(int w, int h)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".bmp");
+            using (Bitmap bmp = new Bitmap(w, h, PixelFormat.Format24bppRgb))
+            {
+                for (int y = 0; y < h; y++)
+                    for (int x = 0; x < w; x++)
+                        bmp.SetPixel(x, y, Px(x, y));
+                bmp.Save(file, ImageFormat.Bmp);
+            }
+            MainPicture pic = new MainPicture();
+            Assert.True(pic.LoadFromFile(file));
+            File.Delete(file);
+            return pic;
+        }
+
+        private static Color Px(int x, int y)
+        {
+            return Color.FromArgb((37 * x + 5) & 255, (53 * y + 7) & 255, (11 * x + 3 * y + 1) & 255);
+        }
+
+        private static MainProject Project()
+        {
+            return new MainProject(new BackgroundWorker { WorkerReportsProgress = true });
+        }
+
+        [Fact]
+        public void LoadBmp_RotateCcwThenMirror_MovesPixels()
+        {
+            MainPicture pic = Made(3, 2);
+            TBGR topRight = pic.GetBGR(2, 0);
+            pic.Rotate(90);                       // "Rotate +90° (ccw)": top-right goes to top-left
+            Assert.Equal(new Size(2, 3), new Size(pic.Width, pic.Height));
+            Assert.Equal(topRight, pic.GetBGR(0, 0));
+            pic.Mirror(MirrorTypes.Horizontal);   // "Flip Horizontal": left goes to right
+            Assert.Equal(topRight, pic.GetBGR(1, 0));
+        }
+
+        [Fact]
+        public void CustomResizeAndResizeToMask_GiveExpectedSizes()
+        {
+            MainPicture pic = Made(40, 30);
+            pic.CustomResize(new ResizeInfo(ResizeTypes.Dimensions, 20, 12));
+            Assert.Equal(new Size(20, 12), new Size(pic.Width, pic.Height));
+            pic.CustomResize(new ResizeInfo(ResizeTypes.Both, 2.5));
+            Assert.Equal(new Size(50, 30), new Size(pic.Width, pic.Height));
+            pic.CustomResize(new ResizeInfo(ResizeTypes.WorkArea, 0.5));
+            Assert.Equal(new Size(25, 15), new Size(pic.Width, pic.Height));
+            pic.CustomResize(new ResizeInfo(ResizeTypes.ImagePixels, 2.0));
+            Assert.Equal(new Size(25, 15), new Size(pic.Width, pic.Height));
+
+            pic = Made(40, 30);
+            pic.Mask.Center = new Point(20, 15);
+            pic.Mask.RadiusLimit = 10;
+            pic.ResizeToMask();
+            Assert.Equal(new Size(21, 21), new Size(pic.Width, pic.Height));
+        }
+
+        [Fact]
+        public void ExtractChannelR_GivesRedValues()
+        {
+            MainPicture pic = Made(4, 3);
+            pic.ExtractChannel(ExtractTypes.bpp8_R);
+            for (int y = 0; y < 3; y++)
+                for (int x = 0; x < 4; x++)
+                {
+                    byte red = Px(x, y).R;
+                    Assert.Equal(new TBGR(red, red, red), pic.GetBGR(x, y));
+                }
+        }
+
+        [Fact]
+        public void SaveToAxfThenLoadFromAxf_KeepsPixels()
+        {
+            MainPicture pic = Made(5, 3);
+            byte[] before = (byte[])pic.BmpData.Clone();
+            foreach (byte mode in new byte[] { 2, 4, 8 })   // BMP 24bit, PNG, BMP 32bit
+            {
+                pic.Mode = mode;
+                AxfData frame = new AxfData();
+                pic.SaveToAxf(ref frame);
+                MainPicture back = new MainPicture();
+                back.LoadFromAxf(frame);
+                Assert.Equal(mode, back.Mode);
+                Assert.Same(frame, back.Frame);
+                Assert.Equal(before, back.BmpData);
+            }
+        }
+
+        [Fact]
+        public void CreateUndoChangeApplyUndo_RestoresPixels()
+        {
+            MainPicture pic = Made(4, 4);
+            byte[] before = (byte[])pic.BmpData.Clone();
+            pic.CreateUndo();
+            pic.SetBGR(1, 2, new TBGR(9, 9, 9));
+            pic.ApplyUndo();
+            Assert.Equal(before, pic.BmpData);
+        }
+
+        [Fact]
+        public void LeastSquaresFilter_SmoothsWithItsKernel()
+        {
+            MainPicture pic = Made(13, 13);
+            pic.SetBGR(6, 6, new TBGR(250, 250, 250));
+            double[,] r = new double[13, 13];
+            for (int y = 0; y < 13; y++)
+                for (int x = 0; x < 13; x++)
+                    r[x, y] = pic.GetBGR(x, y).R;
+            Filter.Init(Project(), pic);
+            Filter.resLeastSquares = 5;
+            Assert.True(Filter.LeastSquares());
+
+            // row pass then column pass, each rounded to a byte, as the filter stores them
+            Func<int, double> k = i => DefCal.Tabb(5, Math.Abs(i)) / DefCal.Tabb(5, -1);
+            double[] row = new double[13];
+            for (int y = 1; y < 12; y++)
+            {
+                double s = 0;
+                for (int i = -5; i <= 5; i++) s += k(i) * r[6 + i, y];
+                row[y] = Math.Round(Math.Max(0, Math.Min(255, s)));
+            }
+            double v = 0;
+            for (int j = -5; j <= 5; j++) v += k(j) * row[6 + j];
+            Assert.Equal(Math.Round(Math.Max(0, Math.Min(255, v))), pic.GetBGR(6, 6).R);
+            Assert.NotEqual(250, pic.GetBGR(6, 6).R);
+        }
+
+        [Fact]
+        public void ThickDirect_GivesThicknessFromLightness()
+        {
+            // A calibration table whose lightness grows 0.2 per step: thickness = 5 * L.
+            for (int i = 0; i < Eval.celd.Length; i++) Eval.celd[i] = new SBGR(0, 0, 0.2 * i);
+            for (int i = 0; i < Eval.xceld.Length; i++) Eval.xceld[i] = new SBGR(0, 0, 0.02 * i);
+            MainPicture pic = Made(6, 4);
+            SBGR[] lab = new SBGR[24];
+            for (int i = 0; i < 24; i++) lab[i] = pic.Slab(i % 6, i / 6);
+            Eval.Init(Project(), pic);
+            Assert.True(Eval.ThickDirect());
+
+            Assert.Equal(1, pic.Mode & 1);
+            for (int i = 0; i < 24; i++)
+                Assert.InRange(pic.Sing(i % 6, i / 6).V - 5 * lab[i].R, -0.11, 0.11);
+        }
+
+        [Fact]
+        public void GrabberHeaderAndData_ThroughPipeComm_BuildPicture()
+        {
+            const int w = 4, h = 2;
+            byte[] pixels = new byte[w * h * 3];
+            for (int i = 0; i < pixels.Length; i++) pixels[i] = (byte)(i * 7);
+            PipeComm.DataInfo info = new PipeComm.DataInfo(w, h, PixelFormat.Format24bppRgb, pixels.Length);
+            byte[] header = new byte[Marshal.SizeOf(info)];
+            GCHandle hd = GCHandle.Alloc(header, GCHandleType.Pinned);
+            Marshal.StructureToPtr(info, hd.AddrOfPinnedObject(), false);
+            hd.Free();
+
+            string name = "SelsanixTest" + Guid.NewGuid().ToString("N");
+            MainPicture pic = new MainPicture();
+            using (Form form = new Form())
+            {
+                IntPtr handle = form.Handle;
+                PipeComm comm = new PipeComm(name, form);
+                bool loaded = false;
+                comm.DataReceived += delegate
+                {
+                    if (pic.ProcessGrabberData(comm) == PipeComm.DataTypes.BitmapData)
+                        loaded = pic.LoadFromGrabber();
+                };
+                comm.StartReceiving();
+                Task<bool> send = Task.Run(() =>
+                {
+                    PipeComm c = new PipeComm(name, null);
+                    return c.SendData(header) && c.SendData(pixels);
+                });
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (!loaded && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                comm.EndReceiving();
+                Assert.True(send.Result);
+            }
+            Assert.Equal(new Size(w, h), new Size(pic.Width, pic.Height));
+            Assert.Equal(new TBGR(pixels[15], pixels[16], pixels[17]), pic.GetBGR(1, 1));
+        }
+    }
+}
