@@ -45,8 +45,7 @@ namespace Selsanix
             panelMain.BackColor = this.BackColor;
             textBoxCode.BackColor = ColorTranslator.FromHtml(cfg.WindowColor);
             //set heading font
-            using (Font f = new Font(this.Font, FontStyle.Bold))
-                labelTitle.Font = f;
+            labelTitle.Font = new Font(this.Font, FontStyle.Bold);
             //if restart needed
             if (!restartNeeded)
                 this.ShowInTaskbar = true;

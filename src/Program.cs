@@ -15,7 +15,13 @@ namespace Selsanix
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);      
 
+            Application.ThreadException += UIThreadException;
+            AppDomain.CurrentDomain.UnhandledException += UnhandledException;
+
             MainForm mainForm = new MainForm();
+            // The licence check runs before the form is shown; a fatal result ends the program.
+            if (mainForm.Startup() == StartupResults.FatalError)
+                return;
 
             Application.Run(mainForm);
 
