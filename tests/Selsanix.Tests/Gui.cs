@@ -30,14 +30,25 @@ namespace Selsanix.Tests
             return timer;
         }
 
+        private static MainForm mainForm;
+
         /// <summary>
-        /// The main window as Program.Main creates it, behind the licence check; the framework
-        /// check's message box is closed.
+        /// The one main window, as Program.Main creates it, shown behind the licence check; the
+        /// framework check's message box is closed. Like the program, the tests keep a single
+        /// instance.
         /// </summary>
-        public static MainForm NewMainForm()
+        public static MainForm Main
         {
-            using (CloseMessages(new List<Type>()))
-                return new MainForm();
+            get
+            {
+                if (mainForm == null)
+                {
+                    using (CloseMessages(new List<Type>()))
+                        mainForm = new MainForm();
+                    mainForm.Show();
+                }
+                return mainForm;
+            }
         }
 
         /// <summary>

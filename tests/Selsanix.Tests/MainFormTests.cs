@@ -57,11 +57,8 @@ namespace Selsanix.Tests
         {
             List<Type> closed = new List<Type>();
             using (Gui.CloseMessages(closed))
-            using (MainForm form = new MainForm())
-            {
-                Assert.Equal(StartupResults.FatalError, form.Startup());
-                Assert.Contains(typeof(DlgLicensing), closed);
-            }
+                Assert.Equal(StartupResults.FatalError, Gui.Main.Startup());
+            Assert.Contains(typeof(DlgLicensing), closed);
         }
 
         [Fact]
@@ -75,10 +72,9 @@ namespace Selsanix.Tests
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".axp");
             Assert.True(made.Save(file, saver));
 
-            using (MainForm form = Gui.NewMainForm())
+            MainForm form = Gui.Main;
+            using (Gui.CloseMessages(new List<Type>()))
             {
-                form.Show();
-                Application.DoEvents();
                 Assert.True((bool)typeof(MainForm).GetMethod("OpenFile", Private).Invoke(form, new object[] { file }));
                 WaitIdle(form);
                 File.Delete(file);
@@ -103,7 +99,6 @@ namespace Selsanix.Tests
                 Assert.Equal(new Size(40, 30), new Size(pic.Width, pic.Height));
                 Assert.Equal(3, pic.GetBGR(39, 0).R);
                 WaitIdle(form);
-                form.Close();
             }
         }
     }

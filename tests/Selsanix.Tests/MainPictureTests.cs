@@ -188,7 +188,7 @@ namespace Selsanix.Tests
                 comm.StartReceiving();
                 Task<bool> send = Task.Run(() =>
                 {
-                    PipeComm c = new PipeComm(name, null);
+                    PipeComm c = new PipeComm(name, null) { Timeout = 5000 };
                     return c.SendData(header) && c.SendData(pixels);
                 });
                 DateTime end = DateTime.Now.AddSeconds(10);

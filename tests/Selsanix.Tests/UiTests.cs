@@ -14,19 +14,9 @@ namespace Selsanix.Tests
     /// </summary>
     public class UiTests
     {
-        private static MainForm mainForm;
-
         private static MainForm Main
         {
-            get
-            {
-                if (mainForm == null)
-                {
-                    mainForm = Gui.NewMainForm();
-                    mainForm.Show();
-                }
-                return mainForm;
-            }
+            get { return Gui.Main; }
         }
 
         [Fact]
