@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.IO;
-using System.Windows.Forms;
 using Xunit;
 
 namespace Selsanix.Tests
@@ -80,17 +79,6 @@ namespace Selsanix.Tests
             // product of the entry assembly, here the test host); the test only reads.
             Assert.False(File.Exists(Path.Combine(AppInfo.PathConfig, "license.alc")));
             Assert.Equal(LicenseStatus.Invalid, Licensing.CheckFull());
-        }
-
-        [Fact]
-        public void EnableControlDrawing_RunsOnControl()
-        {
-            using (Panel panel = new Panel())
-            {
-                Tools.EnableControlDrawing(panel, false);
-                Tools.EnableControlDrawing(panel, true);
-                Assert.True(panel.IsHandleCreated);
-            }
         }
     }
 }

@@ -1,7 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Timer = System.Windows.Forms.Timer;
 using System.Windows.Forms;
+using Xunit;
 
 namespace Selsanix.Tests
 {
@@ -71,6 +79,109 @@ namespace Selsanix.Tests
         public static T Find<T>(Control aParent, string aName) where T : Control
         {
             return (T)aParent.Controls.Find(aName, true).Single();
+        }
+
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        /// <summary>
+        /// A private field of the object, such as one of the main window's controls.
+        /// </summary>
+        public static T Field<T>(object aObject, string aName)
+        {
+            return (T)aObject.GetType().GetField(aName, Private).GetValue(aObject);
+        }
+
+        /// <summary>
+        /// Calls a private method of the main window, such as OpenFile or a menu handler.
+        /// </summary>
+        public static object Call(string aMethod, params object[] aArgs)
+        {
+            return typeof(MainForm).GetMethod(aMethod, Private).Invoke(Main, aArgs);
+        }
+
+        /// <summary>
+        /// Clicks one of the main window's menu items through the handler it is wired to, as the
+        /// menu does, then waits for the action it starts.
+        /// </summary>
+        public static void Menu(string aHandler, string aItem)
+        {
+            Call(aHandler, Field<ToolStripItem>(Main, aItem), EventArgs.Empty);
+            WaitIdle();
+        }
+
+        /// <summary>
+        /// Pumps messages until the main window's worker has finished its action.
+        /// </summary>
+        public static void WaitIdle()
+        {
+            BackgroundWorker worker = Field<BackgroundWorker>(Main, "worker");
+            DateTime end = DateTime.Now.AddSeconds(20);
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            while (worker.IsBusy && DateTime.Now < end);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A frame made from a w x h 24-bit BMP whose pixel (x, y) has the colour aPixel(x, y).
+        /// </summary>
+        public static AxfData MakeFrame(int aWidth, int aHeight, Func<int, int, Color> aPixel)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".bmp");
+            using (Bitmap bmp = new Bitmap(aWidth, aHeight, PixelFormat.Format24bppRgb))
+            {
+                for (int y = 0; y < aHeight; y++)
+                    for (int x = 0; x < aWidth; x++)
+                        bmp.SetPixel(x, y, aPixel(x, y));
+                bmp.Save(file, ImageFormat.Bmp);
+            }
+            MainPicture pic = new MainPicture();
+            Assert.True(pic.LoadFromFile(file));
+            File.Delete(file);
+            pic.Mode = (byte)((int)FrameFormats.Bmp_24bit << 1);
+            AxfData frame = new AxfData();
+            pic.SaveToAxf(ref frame);
+            return frame;
+        }
+
+        public static AxfData MakeFrame(Color aColor)
+        {
+            return MakeFrame(40, 30, (x, y) => aColor);
+        }
+
+        /// <summary>
+        /// Saves a project of the frames through MainProject.Save and opens it in the main
+        /// window through OpenFile, as File > Open does; message boxes are closed.
+        /// </summary>
+        public static MainForm OpenProject(params AxfData[] aFrames)
+        {
+            BackgroundWorker saver = new BackgroundWorker { WorkerReportsProgress = true };
+            MainProject made = new MainProject(saver);
+            made.Axf.AddRange(aFrames);
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".axp");
+            Assert.True(made.Save(file, saver));
+            using (CloseMessages(new List<Type>()))
+            {
+                Assert.True((bool)Call("OpenFile", file));
+                WaitIdle();
+            }
+            File.Delete(file);
+            return Main;
+        }
+
+        /// <summary>
+        /// Makes frame aIndex current in the frames grid, as a click on its row does, and waits
+        /// for it to load.
+        /// </summary>
+        public static MainPicture ChooseFrame(int aIndex)
+        {
+            AFrameGrid grid = Field<AFrameGrid>(Main, "gridFrames");
+            grid.CurrentCell = grid.Rows[aIndex].Cells[1];
+            WaitIdle();
+            return Field<MainPicture>(Main, "pic");
         }
     }
 }

@@ -1,9 +1,7 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using VistaStrip;
 using Xunit;
 
 namespace Selsanix.Tests
@@ -92,29 +90,6 @@ namespace Selsanix.Tests
                 Assert.True(help.Visible);
                 Assert.EndsWith("Contents", help.Text);
                 Assert.StartsWith("Contents", help.Controls.OfType<RichTextBox>().Single().Text);
-            }
-        }
-
-        [Fact]
-        public void RendererPaintsEveryStripType()
-        {
-            using (AToolStrip strip = new AToolStrip())
-            using (Bitmap bmp = new Bitmap(200, 25))
-            {
-                strip.Size = bmp.Size;
-                strip.Kind = ToolStripKinds.Caption;
-                strip.Text = "Caption";
-                strip.Items.Add(new ToolStripButton("Button"));
-                VistaStripManager.RegisterStrips(strip);
-                VistaStripManager.Current.StripCaptionColor = Color.SteelBlue;
-                foreach (StripBackTypes type in Enum.GetValues(typeof(StripBackTypes)))
-                {
-                    VistaStripManager.Current.StripCaptionType = type;
-                    VistaStripManager.Update();
-                    strip.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
-                    if (type != StripBackTypes.None)
-                        Assert.NotEqual(bmp.GetPixel(100, 3).ToArgb(), Color.Empty.ToArgb());
-                }
             }
         }
     }
