@@ -147,6 +147,23 @@ namespace Selsanix.Tests
             return frame;
         }
 
+        /// <summary>
+        /// A frame of Newton rings: film thickness grows from aCentre nm at the image centre by
+        /// aGrowth nm per squared pixel of radius, and each channel shows two-beam interference
+        /// at 675, 540 and 450 nm in a film of index 1.5, the model the default calibration
+        /// describes.
+        /// </summary>
+        public static AxfData RingFrame(int aWidth, int aHeight, double aCentre, double aGrowth)
+        {
+            double[] waveLengths = { 675, 540, 450 };
+            return MakeFrame(aWidth, aHeight, (x, y) =>
+            {
+                double h = aCentre + aGrowth * ((x - aWidth / 2) * (x - aWidth / 2) + (y - aHeight / 2) * (y - aHeight / 2));
+                int[] c = waveLengths.Select(l => (int)Math.Round(128 + 100 * Math.Cos(4 * Math.PI * 1.5 * h / l + 1.72))).ToArray();
+                return Color.FromArgb(c[0], c[1], c[2]);
+            });
+        }
+
         public static AxfData MakeFrame(Color aColor)
         {
             return MakeFrame(40, 30, (x, y) => aColor);
