@@ -61,16 +61,15 @@ namespace Selsanix {
             return Convolute2();
           }
 
-      // The separable tables are 41 wide but indexed at j+10 here, so centre is index 10, while
-      // Convolute reads the centre at index 20; the clear keeps leftovers from CCD or LeastSquares
-      // out of the unused slots.
+      // The separable tables are 41 wide with the centre at index 20, as Convolute reads them; the
+      // clear keeps leftovers from CCD or LeastSquares out of the unused slots.
       for (i=0; i<convh.Length; i++) convh[i] = convv[i] = 0.0;
       for (j=-10; j<=10; j++)
       {
-        convh[j+10] = matrix[j+10,20] / matrixDivH;
-        convv[j+10] = matrix[20,j+10] / matrixDivV;
-        if (convh[j+10] != 0 && Math.Abs(j) > resh) resh = Math.Abs(j);
-        if (convv[j+10] != 0 && Math.Abs(j) > resv) resv = Math.Abs(j);
+        convh[j+20] = matrix[j+10,10] / matrixDivH;
+        convv[j+20] = matrix[10,j+10] / matrixDivV;
+        if (convh[j+20] != 0 && Math.Abs(j) > resh) resh = Math.Abs(j);
+        if (convv[j+20] != 0 && Math.Abs(j) > resv) resv = Math.Abs(j);
       }
       // An all-zero kernel leaves the picture untouched and creates no undo.
       if (resh+resv <= 0) return true;
@@ -374,11 +373,11 @@ namespace Selsanix {
     {
       if (pic.IsEmpty) return true;
       pic.CreateUndo();
-      // Maps v to rm*v + ra with ra = rngMinNew - rngMin; e.g. min 20, max 220, new 0..255 gives
-      // rm 1.275 and ra -20.
-      var ra = (double)(rngMinNew - rngMin);
       // A flat range (min not below max) gives rm 0, so every value becomes ra.
       double rm = (rngMin < rngMax) ? (double)(rngMaxNew - rngMinNew)/(double)(rngMax - rngMin) : 0;
+      // Maps v to rm*v + ra with ra = rngMinNew - rm*rngMin; e.g. min 20, max 220, new 0..255 gives
+      // rm 1.275 and ra -25.5.
+      var ra = rngMinNew - rm*rngMin;
       pic.CreateUndo();
 
       project.InitProgress(pic.Height);
