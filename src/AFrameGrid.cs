@@ -352,10 +352,10 @@ namespace Selsanix
             CurrentCell = null;
             break;
           case SelectionTypes.First:
-            if (Rows.Count > 0) Rows[0].Cells[1].Selected = true;		// make sure the values cell is active
+            if (Rows.Count > 0) CurrentCell = Rows[0].Cells[1];		// make sure the values cell is active
             break;
           case SelectionTypes.Last:
-            if (Rows.Count > 0) Rows[Rows.Count - 1].Cells[1].Selected = true;
+            if (Rows.Count > 0) CurrentCell = Rows[Rows.Count - 1].Cells[1];
             break;
           case SelectionTypes.Preserve:
             // The remembered index is clamped to the last row. An empty grid ends at -1 and
@@ -363,15 +363,15 @@ namespace Selsanix
             if (selRow > Rows.Count - 1) selRow = Rows.Count - 1;
             if (selRow >= 0)
             {
-              Rows[selRow].Cells[1].Selected = true;
+              CurrentCell = Rows[selRow].Cells[1];
               FirstDisplayedScrollingRowIndex = firstRow;
             }
             break;
           case SelectionTypes.AppendedFrame:
-            Rows[selRow].Cells[1].Selected = true;
+            CurrentCell = Rows[selRow].Cells[1];
             break;
           case SelectionTypes.InsertedFrame:
-            Rows[selRow].Cells[1].Selected = true;
+            CurrentCell = Rows[selRow].Cells[1];
             FirstDisplayedScrollingRowIndex = firstRow;
             break;
         }
