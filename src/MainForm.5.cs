@@ -714,6 +714,16 @@ namespace Selsanix
 
 		private void EnableDefaultCalibration(Boolean aEnable)
 		{
+			// Default puts in the coefficients SetDefaults seeds; Custom gives the kept ones back.
+			if (aEnable != cfg.CalibrationDefault)
+			{
+				AxcData axc = aEnable ? new MainProject(worker).Axc : customAxc;
+				customAxc = new AxcData { A = project.Axc.A, B = project.Axc.B };
+				project.Axc.A = axc.A;
+				project.Axc.B = axc.B;
+				UpdateRefData();
+				SetRefThickness(refThickness);
+			}
 			cfg.CalibrationDefault = aEnable;
 			miOptionsCalibDefault.Checked = cfg.CalibrationDefault;
 			miOptionsCalibCustom.Checked = !cfg.CalibrationDefault;

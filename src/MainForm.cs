@@ -417,6 +417,9 @@ namespace Selsanix
 
         // MEASURED ARCHIVE
         private MainProject project;
+
+        // custom calibration coefficients, kept while the default ones are in use
+        private AxcData customAxc;
         #endregion
 
         protected override void Dispose(bool disposing)
