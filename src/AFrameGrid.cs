@@ -804,7 +804,8 @@ namespace Selsanix
 
     protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
     {
-      if (IsCurrentCellDirty && CurrentCell is AFrameCheckBoxCell)
+      // OnCellContentClick passes its own event data for a checkbox Mono toggled.
+      if ((IsCurrentCellDirty || e is DataGridViewCellEventArgs) && CurrentCell is AFrameCheckBoxCell)
       {
         // The edit the grid started is cancelled and the value is flipped by hand, so a click on
         // the checkbox toggles it exactly once and then updates the frame's Valid.
@@ -819,6 +820,15 @@ namespace Selsanix
         OnFrameDataChanged(new AFrameEventArgs(af));
       }
       base.OnCurrentCellDirtyStateChanged(e);
+    }
+
+    protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+    {
+      base.OnCellContentClick(e);
+      // Mono toggles the checkbox in an edit that it never marks dirty, so the toggle is taken over
+      // here as for a dirty cell.
+      if (IsCurrentCellInEditMode && CurrentCell is AFrameCheckBoxCell)
+        OnCurrentCellDirtyStateChanged(e);
     }
 
     #endregion

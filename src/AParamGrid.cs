@@ -1678,9 +1678,32 @@ namespace Selsanix
         /// <param name="e">Event data.</param>
         protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
         {
+            // Mono hands over the parsed value rather than the typed text, so it is passed as text.
+            if (ValidateEdit(Convert.ToString(e.FormattedValue)))
+                e.Cancel = true;
+            base.OnCellValidating(e);
+        }
+
+        /// <summary>
+        /// Raises the DataError event. Mono parses the typed text before CellValidating and reports
+        /// text that does not parse here instead, so it gets the same note.
+        /// </summary>
+        protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
+        {
+            if (e.Context == DataGridViewDataErrorContexts.Commit && EditingControl != null)
+                ValidateEdit(EditingControl.Text);
+            base.OnDataError(displayErrorDialogIfNoHandler, e);
+        }
+
+        /// <summary>
+        /// Validates the edited text of the current cell and stores it; true when it is refused.
+        /// </summary>
+        private bool ValidateEdit(string aText)
+        {
+            bool refused = false;
             // Only edited cells are validated. Moving through a cell without typing never calls
-            // SetValue.
-            if (IsCurrentCellDirty) {
+            // SetValue. Mono never marks the cell dirty, but its editor notes the typing.
+            if (IsCurrentCellDirty || EditingControl != null && ((IDataGridViewEditingControl)EditingControl).EditingControlValueChanged) {
                 AParam param = GetRowParam(CurrentRow);
                 if (param != null)
                 {
@@ -1688,7 +1711,7 @@ namespace Selsanix
                     object result = null;
                     // The value is parsed and range-checked against Id.Range. On success, result
                     // holds the converted value.
-                    ValidateResults valid = Tools.ValidateValue(e.FormattedValue, param.Type, param.Id.Range, ref result);
+                    ValidateResults valid = Tools.ValidateValue(aText, param.Type, param.Id.Range, ref result);
                     if (valid == ValidateResults.Success)
                     {
                         param.SetValue(result);
@@ -1703,7 +1726,7 @@ namespace Selsanix
                         }
                         // Cancel keeps the editor open on the invalid text. The red text and error
                         // icon show why.
-                        e.Cancel = true;
+                        refused = true;
                         System.Media.SystemSounds.Beep.Play();
                         EditingControl.ForeColor = Color.FromArgb(192, 0, 0);
                         param.State = AParam.ParamStates.Error;
@@ -1720,7 +1743,7 @@ namespace Selsanix
                     }
                 }
             }
-            base.OnCellValidating(e);
+            return refused;
         }
 
         /// <summary>
@@ -1747,7 +1770,8 @@ namespace Selsanix
         /// <param name="e">Event data.</param>
         protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
         {
-            if (IsCurrentCellDirty && CurrentCell is ACellBool)
+            // OnCellContentClick passes its own event data for a check box Mono toggled.
+            if ((IsCurrentCellDirty || e is DataGridViewCellEventArgs) && CurrentCell is ACellBool)
             {
                 // The grid's own edit is cancelled first. The value is then flipped by hand, so a
                 // click toggles the value exactly once and the change goes through SetValue and
@@ -1768,6 +1792,18 @@ namespace Selsanix
                 }
             }
             base.OnCurrentCellDirtyStateChanged(e);
+        }
+
+        /// <summary>
+        /// Raises the CellContentClick event. Mono toggles a check box in an edit that it never
+        /// marks dirty, so the toggle is taken over here as for a dirty cell.
+        /// </summary>
+        /// <param name="e">Event data.</param>
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellContentClick(e);
+            if (IsCurrentCellInEditMode && CurrentCell is ACellBool)
+                OnCurrentCellDirtyStateChanged(e);
         }
 
         private void DrawHeaderCell(Graphics aGrph, Rectangle aRect, DataGridViewCellPaintingEventArgs e)

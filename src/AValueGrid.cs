@@ -1080,7 +1080,8 @@ namespace Selsanix
         
         protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
         {
-            if (IsCurrentCellDirty && CurrentCell is ACellBool)
+            // OnCellContentClick passes its own event data for a check box Mono toggled.
+            if ((IsCurrentCellDirty || e is DataGridViewCellEventArgs) && CurrentCell is ACellBool)
             {
                 // Boolean cells toggle their value directly on the first change and leave edit
                 // mode, so one click flips the value.
@@ -1093,20 +1094,49 @@ namespace Selsanix
             }
             base.OnCurrentCellDirtyStateChanged(e);
         }
+
+        // Mono toggles a check box in an edit that it never marks dirty, so the toggle is taken
+        // over here as for a dirty cell.
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellContentClick(e);
+            if (IsCurrentCellInEditMode && CurrentCell is ACellBool)
+                OnCurrentCellDirtyStateChanged(e);
+        }
         
         protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
         {
+            // Mono hands over the parsed value rather than the typed text, so it is passed as text.
+            if (ValidateEdit(Convert.ToString(e.FormattedValue)))
+                e.Cancel = true;
+            base.OnCellValidating(e);
+        }
+
+        // Mono parses the typed text before CellValidating and reports text that does not parse
+        // here instead, so it gets the same note.
+        protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
+        {
+            if (e.Context == DataGridViewDataErrorContexts.Commit && EditingControl != null)
+                ValidateEdit(EditingControl.Text);
+            base.OnDataError(displayErrorDialogIfNoHandler, e);
+        }
+
+        // ValidateEdit: validates the edited text of the current cell; true when it is refused.
+        private bool ValidateEdit(string aText)
+        {
+            bool refused = false;
             // Validation runs only for changed cells; on rejection the edit stays open, beeps and
-            // shows the text in red with a message.
-            if (IsCurrentCellDirty)
+            // shows the text in red with a message. Mono never marks the cell dirty, but its editor
+            // notes the typing.
+            if (IsCurrentCellDirty || EditingControl != null && ((IDataGridViewEditingControl)EditingControl).EditingControlValueChanged)
             {
                 // Virtual validation:
                 String errMsg = null;
-                AGridValidatingEventArgs ea = new AGridValidatingEventArgs(CurrentCell, e.FormattedValue);
+                AGridValidatingEventArgs ea = new AGridValidatingEventArgs(CurrentCell, aText);
                 OnValidating(ea);
                 if (ea.Cancel)
                 {
-                    e.Cancel = true;
+                    refused = true;
                     System.Media.SystemSounds.Beep.Play();
                     EditingControl.ForeColor = Color.FromArgb(192, 0, 0);
                     errMsg = ea.ErrMsg + Environment.NewLine + "Please correct the value or press Esc to cancel editing.";
@@ -1114,7 +1144,7 @@ namespace Selsanix
                 // Check for error message:
                 OnValidateError(new AGridValidateErrorEventArgs(errMsg));
             }
-            base.OnCellValidating(e);
+            return refused;
         }
 
         protected override void OnCellEndEdit(DataGridViewCellEventArgs e)

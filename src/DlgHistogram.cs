@@ -206,14 +206,31 @@ namespace Selsanix {
 		}
 
 		private void grid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e) {
+			// Mono hands over the parsed value rather than the typed text, so it is passed as text.
+			if (ValidateEdit(Convert.ToString(e.FormattedValue)))
+				e.Cancel = true;
+		}
+
+		private void grid_DataError(object sender, DataGridViewDataErrorEventArgs e) {
+			// Mono parses the typed text before CellValidating and reports text that does not
+			// parse here instead, so it gets the same note.
+			if (e.Context == DataGridViewDataErrorContexts.Commit && grid.EditingControl != null)
+				ValidateEdit(grid.EditingControl.Text);
+		}
+
+		/// <summary>
+		/// Validates the edited text of the current cell; true when it is refused.
+		/// </summary>
+		private bool ValidateEdit(string aText) {
+			bool refused = false;
 			// Untouched cells skip validation, so leaving a cell without editing never shows an
-			// error.
-			if (grid.IsCurrentCellDirty) {
+			// error. Mono never marks the cell dirty, but its editor notes the typing.
+			if (grid.IsCurrentCellDirty || grid.EditingControl != null && ((IDataGridViewEditingControl)grid.EditingControl).EditingControlValueChanged) {
 				DataGridViewCell cell = grid.CurrentCell;
 				string validateRange = "0..1500";
 				string text = null;
 				object value = null;
-				ValidateResults result = Tools.ValidateValue(e.FormattedValue, cell.ValueType, validateRange, ref value);
+				ValidateResults result = Tools.ValidateValue(aText, cell.ValueType, validateRange, ref value);
 				if (result == ValidateResults.Success) {
 					// remove error message
 					grid_ParamValidateError(string.Empty);
@@ -229,7 +246,7 @@ namespace Selsanix {
 					}
 					// Cancelling keeps the cell in edit mode until the value is corrected or Esc
 					// is pressed.
-					e.Cancel = true;
+					refused = true;
 					SystemSounds.Beep.Play();
 					grid.EditingControl.ForeColor = cellErrorColor;
 					text += Environment.NewLine + "Please correct the value or press Esc to cancel editing.";
@@ -237,6 +254,7 @@ namespace Selsanix {
 					grid_ParamValidateError(text);
 				}
 			}
+			return refused;
 		}
 
 		private void grid_CellEndEdit(object sender, DataGridViewCellEventArgs e) {
@@ -264,7 +282,10 @@ namespace Selsanix {
 		}
 
 		private void grid_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
-			UpdateValues();
+			// Only a limit counts again: UpdateValues writes the counts, and Mono raises this for
+			// every write, changed or not.
+			if (e.ColumnIndex == 0)
+				UpdateValues();
 		}
 
 		private void grid_Enter(object sender, EventArgs e) {
