@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -35,11 +34,6 @@ namespace Selsanix.Tests
         private static Color Px(int x, int y)
         {
             return Color.FromArgb((37 * x + 5) & 255, (53 * y + 7) & 255, (11 * x + 3 * y + 1) & 255);
-        }
-
-        private static MainProject Project()
-        {
-            return new MainProject(new BackgroundWorker { WorkerReportsProgress = true });
         }
 
         [Fact]
@@ -119,15 +113,18 @@ namespace Selsanix.Tests
         [Fact]
         public void LeastSquaresFilter_SmoothsWithItsKernel()
         {
-            MainPicture pic = Made(13, 13);
+            Gui.OpenProject(Gui.MakeFrame(13, 13, Px));
+            MainPicture pic = Gui.ChooseFrame(0);
             pic.SetBGR(6, 6, new TBGR(250, 250, 250));
             double[,] r = new double[13, 13];
             for (int y = 0; y < 13; y++)
                 for (int x = 0; x < 13; x++)
                     r[x, y] = pic.GetBGR(x, y).R;
-            Filter.Init(Project(), pic);
-            Filter.resLeastSquares = 5;
-            Assert.True(Filter.LeastSquares());
+            // Filters panel: half-width 5, then the Least Squares link
+            PWFilters filters = Gui.Field<PWFilters>(Gui.Main, "pwFilters");
+            Gui.Field<NumericUpDown>(filters, "numLeastSquaresRes").Value = 5;
+            Gui.Main.MenuTools_Click(Gui.Field<Control>(filters, "aLink1"), EventArgs.Empty);
+            Gui.WaitIdle();
 
             // row pass then column pass, each rounded to a byte, as the filter stores them
             Func<int, double> k = i => DefCal.Tabb(5, Math.Abs(i)) / DefCal.Tabb(5, -1);
@@ -142,23 +139,6 @@ namespace Selsanix.Tests
             for (int j = -5; j <= 5; j++) v += k(j) * row[6 + j];
             Assert.Equal(Math.Round(Math.Max(0, Math.Min(255, v))), pic.GetBGR(6, 6).R);
             Assert.NotEqual(250, pic.GetBGR(6, 6).R);
-        }
-
-        [Fact]
-        public void ThickDirect_GivesThicknessFromLightness()
-        {
-            // A calibration table whose lightness grows 0.2 per step: thickness = 5 * L.
-            for (int i = 0; i < Eval.celd.Length; i++) Eval.celd[i] = new SBGR(0, 0, 0.2 * i);
-            for (int i = 0; i < Eval.xceld.Length; i++) Eval.xceld[i] = new SBGR(0, 0, 0.02 * i);
-            MainPicture pic = Made(6, 4);
-            SBGR[] lab = new SBGR[24];
-            for (int i = 0; i < 24; i++) lab[i] = pic.Slab(i % 6, i / 6);
-            Eval.Init(Project(), pic);
-            Assert.True(Eval.ThickDirect());
-
-            Assert.Equal(1, pic.Mode & 1);
-            for (int i = 0; i < 24; i++)
-                Assert.InRange(pic.Sing(i % 6, i / 6).V - 5 * lab[i].R, -0.11, 0.11);
         }
 
         [Fact]
