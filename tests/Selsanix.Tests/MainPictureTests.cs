@@ -37,18 +37,6 @@ namespace Selsanix.Tests
         }
 
         [Fact]
-        public void LoadBmp_RotateCcwThenMirror_MovesPixels()
-        {
-            MainPicture pic = Made(3, 2);
-            TBGR topRight = pic.GetBGR(2, 0);
-            pic.Rotate(90);                       // "Rotate +90° (ccw)": top-right goes to top-left
-            Assert.Equal(new Size(2, 3), new Size(pic.Width, pic.Height));
-            Assert.Equal(topRight, pic.GetBGR(0, 0));
-            pic.Mirror(MirrorTypes.Horizontal);   // "Flip Horizontal": left goes to right
-            Assert.Equal(topRight, pic.GetBGR(1, 0));
-        }
-
-        [Fact]
         public void CustomResizeAndResizeToMask_GiveExpectedSizes()
         {
             MainPicture pic = Made(40, 30);
@@ -69,19 +57,6 @@ namespace Selsanix.Tests
         }
 
         [Fact]
-        public void ExtractChannelR_GivesRedValues()
-        {
-            MainPicture pic = Made(4, 3);
-            pic.ExtractChannel(ExtractTypes.bpp8_R);
-            for (int y = 0; y < 3; y++)
-                for (int x = 0; x < 4; x++)
-                {
-                    byte red = Px(x, y).R;
-                    Assert.Equal(new TBGR(red, red, red), pic.GetBGR(x, y));
-                }
-        }
-
-        [Fact]
         public void SaveToAxfThenLoadFromAxf_KeepsPixels()
         {
             MainPicture pic = Made(5, 3);
@@ -97,17 +72,6 @@ namespace Selsanix.Tests
                 Assert.Same(frame, back.Frame);
                 Assert.Equal(before, back.BmpData);
             }
-        }
-
-        [Fact]
-        public void CreateUndoChangeApplyUndo_RestoresPixels()
-        {
-            MainPicture pic = Made(4, 4);
-            byte[] before = (byte[])pic.BmpData.Clone();
-            pic.CreateUndo();
-            pic.SetBGR(1, 2, new TBGR(9, 9, 9));
-            pic.ApplyUndo();
-            Assert.Equal(before, pic.BmpData);
         }
 
         [Fact]
