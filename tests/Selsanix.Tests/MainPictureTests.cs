@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
@@ -13,21 +12,12 @@ namespace Selsanix.Tests
     public class MainPictureTests
     {
         /// <summary>
-        /// Loads a made w x h BMP whose pixel (x, y) has the colour Px(x, y).
+        /// A picture of a made w x h frame whose pixel (x, y) has the colour Px(x, y).
         /// </summary>
         private static MainPicture Made(int w, int h)
         {
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".bmp");
-            using (Bitmap bmp = new Bitmap(w, h, PixelFormat.Format24bppRgb))
-            {
-                for (int y = 0; y < h; y++)
-                    for (int x = 0; x < w; x++)
-                        bmp.SetPixel(x, y, Px(x, y));
-                bmp.Save(file, ImageFormat.Bmp);
-            }
             MainPicture pic = new MainPicture();
-            Assert.True(pic.LoadFromFile(file));
-            File.Delete(file);
+            pic.LoadFromAxf(Gui.MakeFrame(w, h, Px));
             return pic;
         }
 
