@@ -310,7 +310,10 @@ namespace Selsanix
           // The assignment inside the condition keeps the result, and reference data is refreshed
           // only after a successful load.
           if ((actionOK = mf.Project.Load(fileName, worker)))
+          {
+             mf.KeepCustomCalibration();
              mf.UpdateRefData();
+          }
           break;
 
         case ProgressTypes.SaveProject:
@@ -323,7 +326,10 @@ namespace Selsanix
 
         case ProgressTypes.LoadModel:
           if ((actionOK = mf.Project.LoadAxc(fileName)))
+          {
+             mf.KeepCustomCalibration();
              mf.UpdateRefData();
+          }
           break;
 
         case ProgressTypes.SaveModel:

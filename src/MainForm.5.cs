@@ -140,6 +140,7 @@ namespace Selsanix
 		{
 			project.SetDefaults();
 			Calib.DataSource = "(default)";
+			KeepCustomCalibration();
 			UpdateRefData();
 			UpdateProjectInfo(true);
 			gridFrames.Init(project.Axf);
@@ -729,6 +730,19 @@ namespace Selsanix
 			miOptionsCalibCustom.Checked = !cfg.CalibrationDefault;
 			panelCalibrationTop.Visible = !cfg.CalibrationDefault;
 			UpdateControls();
+		}
+
+		// While Default is checked, the coefficients that New, a project or a .axc bring in
+		// become the kept custom ones and the default model stays in use.
+		public void KeepCustomCalibration()
+		{
+			if (cfg.CalibrationDefault)
+			{
+				AxcData axc = new MainProject(worker).Axc;
+				customAxc = new AxcData { A = project.Axc.A, B = project.Axc.B };
+				project.Axc.A = axc.A;
+				project.Axc.B = axc.B;
+			}
 		}
 
 		private void SetEvalPressOption(EvalPressOptions aOption)

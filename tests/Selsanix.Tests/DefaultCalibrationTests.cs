@@ -52,6 +52,22 @@ namespace Selsanix.Tests
                 Assert.NotEqual(fresh, custom);
                 Assert.Equal(DefCal.R[1], defaultA1);
                 Assert.Equal(fresh, byDefault);
+
+                // A project with another model opened under Default: the default model stays in
+                // use, and Custom then gives the opened project's model.
+                Gui.Menu("MenuOptions_Click", "miOptionsCalibDefault");
+                Gui.OpenProject(p => { for (int a = 1; a <= 20; a++) p.Axc.A[a].R *= 1.2; },
+                    Gui.RingFrame(280, 280, 100, 0.02), Gui.RingFrame(240, 240, 150, 0.015));
+                Assert.Equal(fresh, new[] { Direct(0), Direct(1) });
+                Gui.Menu("MenuOptions_Click", "miOptionsCalibCustom");
+                Assert.Equal(DefCal.R[1] * 1.2, form.Project.Axc.A[1].R);
+                Assert.NotEqual(fresh, new[] { Direct(0), Direct(1) });
+
+                // File > New under Default: Custom then gives the new project's model.
+                Gui.Menu("MenuOptions_Click", "miOptionsCalibDefault");
+                Gui.Menu("MenuFile_Click", "miFileNew");
+                Gui.Menu("MenuOptions_Click", "miOptionsCalibCustom");
+                Assert.Equal(DefCal.R[1], form.Project.Axc.A[1].R);
             }
         }
     }

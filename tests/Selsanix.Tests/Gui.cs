@@ -175,9 +175,18 @@ namespace Selsanix.Tests
         /// </summary>
         public static MainForm OpenProject(params AxfData[] aFrames)
         {
+            return OpenProject(null, aFrames);
+        }
+
+        /// <summary>
+        /// As OpenProject, with aMake changing the project before it is saved.
+        /// </summary>
+        public static MainForm OpenProject(Action<MainProject> aMake, params AxfData[] aFrames)
+        {
             BackgroundWorker saver = new BackgroundWorker { WorkerReportsProgress = true };
             MainProject made = new MainProject(saver);
             made.Axf.AddRange(aFrames);
+            aMake?.Invoke(made);
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".axp");
             Assert.True(made.Save(file, saver));
             using (CloseMessages(new List<Type>()))
