@@ -17,6 +17,7 @@ namespace Selsanix
   private TextFormatFlags tf, tfl, tfr, tfc;
   private bool hover, pushed, mousedown;
   private Bitmap thumbnail;
+  private DataGridView ownerGrid;
 
   /// <summary>
   /// Thumbnail preview bitmap to use as a background.
@@ -75,6 +76,10 @@ namespace Selsanix
   /// </summary>
   protected override void OnDataGridViewChanged()
     {
+    if (ownerGrid != null) {
+      ownerGrid.MouseUp -= new MouseEventHandler(GridMouseUp);
+      }
+    ownerGrid = this.DataGridView;
     if (this.DataGridView != null) {
       // Mouse-up is taken from the grid rather than the cell so that releasing the button outside
       // this cell still clears the pressed state.
@@ -290,7 +295,7 @@ namespace Selsanix
     // The number shown is the frame's 1-based position in the grid's frame list, not the row
     // index.
     int c = grid.Frames.IndexOf(axf) + 1;
-    Rectangle rtt = new Rectangle(rt.Right + 4, rt.Top + (rt.Height - tH) / 2, cellBounds.Width - (rt.Right + 8), tH);
+    Rectangle rtt = new Rectangle(rt.Right + 4, rt.Top + (rt.Height - tH) / 2, cellBounds.Width - (cbRect.Right + 8), tH);
     Tools.DrawShadowText(graphics, rtt, c.ToString(), grid.Font, Color.White, tfl);
 
     // Smoothing is switched on only for the cross and restored to the default afterwards, so the
