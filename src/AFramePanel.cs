@@ -134,16 +134,18 @@ namespace Selsanix
 				// Crops away the border so only the content area is copied; e.g. a 100x50 panel
 				// with FrameSize 3 yields a 94x44 image starting at (3,3).
 				Rectangle rect = new Rectangle(frameSize, frameSize, Width - (frameSize * 2), Height - (frameSize * 2));
-				Clipboard.SetImage(bmp.Clone(rect, bmp.PixelFormat));
+				using (Bitmap clip = bmp.Clone(rect, bmp.PixelFormat))
+					Clipboard.SetImage(clip);
 			}
 		}
 
 		public void CopyToClipboard(Rectangle aRect)
 		{
-			using (Bitmap bmp = new Bitmap(aRect.Width, aRect.Height))
+			using (Bitmap bmp = new Bitmap(Width, Height))
 			{
-				DrawToBitmap(bmp, aRect);
-				Clipboard.SetImage(bmp);
+				DrawToBitmap(bmp, new Rectangle(0, 0, Width, Height));
+				using (Bitmap clip = bmp.Clone(aRect, bmp.PixelFormat))
+					Clipboard.SetImage(clip);
 			}
 		}
 	}
