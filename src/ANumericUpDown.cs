@@ -23,7 +23,7 @@ namespace Selsanix
 		//-----------------------------------------------------------------
 		
 		[Description("Show item tooltips even for inactive control.")]
-		[DefaultValue(ToolTipsTypes.ActiveForm)]
+		[DefaultValue(ToolTipsTypes.Disabled)]
 		public ToolTipsTypes ToolTip
 		{
 			get 
@@ -164,13 +164,13 @@ namespace Selsanix
 			
 			// Out-of-range input is clamped instead of being passed to Value, whose setter rejects
 			// it.
-			if (newValue < Minimum)
+			if (newValue < (cycling ? min : Minimum))
 			{
-				this.Value = this.Minimum;
+				this.Value = cycling ? min : this.Minimum;
 			}
-			else if (newValue > Maximum)
+			else if (newValue > (cycling ? max : Maximum))
 			{
-				this.Value = this.Maximum;
+				this.Value = cycling ? max : this.Maximum;
 			}
 			else if (Value != newValue)
 			{
