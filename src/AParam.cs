@@ -566,6 +566,11 @@ namespace Selsanix
         {
             aErrMsg = null;
             string text = Properties.Resources.ResourceManager.GetString(aRscName);
+            if (text == null)
+            {
+                aErrMsg = string.Format("Lookup resource \"{0}\" for parameter \"{1}\" not found", aRscName, DisplayLabel);
+                return;
+            }
             CsvToLookup(text, out aErrMsg);
         }
 
@@ -669,6 +674,10 @@ namespace Selsanix
                 }
 
                 Type type = id.Field.FieldType;
+                if (value < 0 && (type == typeof(byte) || type == typeof(ushort) || type == typeof(uint) || type == typeof(ulong)))
+                {
+                    return false;
+                }
                 // The sum is cast back to the field's exact type so the reflected write gets a
                 // matching type; integer casts drop the fraction, so a step below 1 changes
                 // nothing.
