@@ -914,6 +914,7 @@ namespace Selsanix
                     dropDown.Items.Add(aParam.Lookup[i]);
             PresetDropDownValue(aParam.GetValue());
             Rectangle rect = GetCellDisplayRectangle(CurrentCell.ColumnIndex, CurrentCell.RowIndex, false);
+            rect.Offset(Left, Top);
             // The combo is bottom-aligned with the cell, because its height follows the font and
             // cannot be set freely. Example: a 20 px cell at Top=40 with a 21 px combo gives Top =
             // 40 + 20 - 21 + 1 = 40.
@@ -1083,8 +1084,8 @@ namespace Selsanix
         {
             if (!DesignMode)
             {
-                using (DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn())
                 {
+                    DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
                     DataGridViewColumn result = col;
                     result.Name = "ColParam";
                     result.HeaderText = "Select";
@@ -1099,8 +1100,8 @@ namespace Selsanix
                     Columns.Add(result);
                 }
 
-                using (DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn())
                 {
+                    DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
                     DataGridViewColumn result = col;
                     result.Name = "ColValue";
                     result.HeaderText = "Copy Values";
@@ -1853,6 +1854,7 @@ namespace Selsanix
                 grph.DrawImageUnscaled(img, rect.Right - img.Width - 8, rect.Top + (rect.Height - img.Height) / 2);
                 // Room is kept for the drop-down arrow, so centred text does not overlap it.
                 rect.Width -= img.Width + 10;
+                img.Dispose();
             }
             TextRenderer.DrawText(e.Graphics, Convert.ToString(e.Value), Font, rect, e.CellStyle.ForeColor, Color.Transparent, flags);
             grph.ResetClip();
@@ -1877,6 +1879,7 @@ namespace Selsanix
                 int x = rect.Left + (gutterWidth - img.Width) / 2;
                 int y = rect.Top + (rect.Height - img.Height) / 2;
                 Tools.DrawImage(img, grph, x, y);
+                img.Dispose();
                 pen.Color = colorLight;
                 grph.DrawLine(pen, rect.Left, rect.Top, rect.Right - 1, rect.Top);
                 pen.Color = colorDark;
@@ -1907,6 +1910,7 @@ namespace Selsanix
                     // The status icon takes space from the right of the label, so the units are
                     // drawn to the left of it.
                     rect.Width -= (img.Width + 2);
+                    img.Dispose();
                 }
             }
             int width = isCategory ? gutterWidth : 2;
