@@ -267,9 +267,8 @@ namespace Selsanix
                                       DataGridViewAdvancedBorderStyle advancedBorderStyle,
                                       DataGridViewPaintParts paintParts)
         {
-            // btnBounds is recomputed only when its left edge no longer matches the cell width; a
-            // height-only change keeps the old height.
-            if (btnBounds.Left != (this.Size.Width - btnWidth))
+            // btnBounds is recomputed when its left edge or height no longer matches the cell size.
+            if (btnBounds.Left != (this.Size.Width - btnWidth) || btnBounds.Height != this.Size.Height)
                 btnBounds = new Rectangle(this.Size.Width - btnWidth, 0, btnWidth, this.Size.Height);
 
             // Drawing rectangle in grid coordinates, one pixel short so the lower grid line stays
@@ -280,10 +279,11 @@ namespace Selsanix
                                     btnWidth,
                                     cellBounds.Height - 1);
 
-            // ReadOnly leaves the state Inactive until something else sets it back, since nothing
-            // here returns it to Normal.
+            // ReadOnly sets Inactive; once the cell is editable again the state returns to Normal.
             if (ReadOnly)
                 btnState = ButtonState.Inactive;
+            else if (btnState == ButtonState.Inactive)
+                btnState = ButtonState.Normal;
 
             int ao = 0;
             // determine background
@@ -369,8 +369,12 @@ namespace Selsanix
                 int x = btnRect.Left + (btnRect.Width - img.Width) / 2;
                 int y = btnRect.Top + (btnRect.Height - img.Height) / 2 + 1;
                 if (btnState == ButtonState.Inactive || !DataGridView.Enabled)
-                    img = ToolStripRenderer.CreateDisabledImage(img);
-                Tools.DrawImage(img, graphics, x + ao, y + ao);
+                {
+                    using (Image disImg = ToolStripRenderer.CreateDisabledImage(img))
+                        Tools.DrawImage(disImg, graphics, x + ao, y + ao);
+                }
+                else
+                    Tools.DrawImage(img, graphics, x + ao, y + ao);
             }
         }
     }
@@ -581,7 +585,7 @@ namespace Selsanix
                                       DataGridViewPaintParts paintParts)
         {
             // Same lazy button bounds as ACellButton; mouse hits on the button need a prior paint.
-            if (btnBounds.Left != (this.Size.Width - btnWidth))
+            if (btnBounds.Left != (this.Size.Width - btnWidth) || btnBounds.Height != this.Size.Height)
                 btnBounds = new Rectangle(this.Size.Width - btnWidth, 0, btnWidth, this.Size.Height);
 
             Rectangle btnRect = new Rectangle(
@@ -592,6 +596,8 @@ namespace Selsanix
 
             if (ReadOnly)
                 btnState = ButtonState.Inactive;
+            else if (btnState == ButtonState.Inactive)
+                btnState = ButtonState.Normal;
 
             // determine background
             Color bkClr = (Selected && DataGridView.Focused) ? SystemColors.Highlight : DataGridView.BackgroundColor;
@@ -659,8 +665,12 @@ namespace Selsanix
                 int x = btnRect.Left + (btnRect.Width - img.Width) / 2;
                 int y = btnRect.Top + (btnRect.Height - img.Height) / 2 + 1;
                 if (btnState == ButtonState.Inactive || !DataGridView.Enabled)
-                    img = ToolStripRenderer.CreateDisabledImage(img);
-                Tools.DrawImage(img, graphics, x + ao, y + ao);
+                {
+                    using (Image disImg = ToolStripRenderer.CreateDisabledImage(img))
+                        Tools.DrawImage(disImg, graphics, x + ao, y + ao);
+                }
+                else
+                    Tools.DrawImage(img, graphics, x + ao, y + ao);
         }
 	}
 
