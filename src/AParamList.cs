@@ -398,10 +398,10 @@ namespace Selsanix
                                                 item.Calculated = attrValue;
                                                 break;
                                             case "DateTime":
-                                                // This compares the raw text after '=', not the
-                                                // trimmed attrValue, so "DateTime = Date" leaves a
-                                                // leading space and falls to the DateTime default.
-                                                switch (definition[1])
+                                                // This compares the trimmed attrValue, so
+                                                // "DateTime = Date" also selects Date; anything
+                                                // else falls to the DateTime default.
+                                                switch (attrValue)
                                                 {
                                                     case "Date":
                                                         item.TimeType = AParam.TimeTypes.Date;
@@ -415,11 +415,10 @@ namespace Selsanix
                                                 }                                                
                                                 break;
                                             case "Lookup":
-                                                // Uses the untrimmed text after '=' as well, so only
-                                                // "Lookup=Editable" with no spaces picks the
-                                                // editable text box; anything else gives label and
-                                                // button.
-                                                if (definition[1] == "Editable")
+                                                // Uses the trimmed attrValue as well, so
+                                                // "Lookup = Editable" picks the editable text
+                                                // box; anything else gives label and button.
+                                                if (attrValue == "Editable")
                                                 {
                                                     item.DisplayType = AParam.DisplayTypes.TextBoxAndButton;
                                                 }
