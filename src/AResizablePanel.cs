@@ -110,6 +110,7 @@ namespace Selsanix
 			{
 				frameWidth = value;
 				UpdateSizeFrames();
+				UpdateSizeRects();
 			}
 		}
 
@@ -318,8 +319,8 @@ namespace Selsanix
 			{
 				Size sz = Size;
 				// North and west adjust the current size by the offset from ptStart, because the
-				// client origin follows the mouse; only Size changes here, so the top or left edge
-				// itself does not move.
+				// client origin follows the mouse; the top or left edge is moved when the size is
+				// applied below, so the opposite edge stays in place.
 				if (resize == ResizeTypes.N)
 					sz.Height -= e.Y - ptStart.Y;
 				if (resize == ResizeTypes.W)
@@ -358,7 +359,12 @@ namespace Selsanix
 					// Layout is suspended so Size and the dependent child layout are applied in a
 					// single pass.
 					SuspendLayout();
-					Size = sz;
+					if (resize == ResizeTypes.N)
+						Bounds = new Rectangle(Left, Bottom - sz.Height, sz.Width, sz.Height);
+					else if (resize == ResizeTypes.W)
+						Bounds = new Rectangle(Right - sz.Width, Top, sz.Width, sz.Height);
+					else
+						Size = sz;
 					ResumeLayout();
 					// Painting right away keeps the panel in step with the mouse during a drag.
 					Update();
@@ -468,8 +474,8 @@ namespace Selsanix
 		}
 
 		/// <summary>
-		/// Must be rerun whenever Width, Height or frameWidth change; the setters for frameWidth do
-		/// not call it, so it catches up on the next resize.
+		/// Must be rerun whenever Width, Height or frameWidth change; the setter for frameWidth
+		/// calls it directly.
 		/// </summary>
 		void UpdateSizeRects()
 		{
