@@ -109,7 +109,7 @@ namespace Selsanix
         /// <summary>
         /// Gets or sets value of bottom line.
         /// </summary>
-        [DefaultValue(true)]
+        [DefaultValue(typeof(Color), "ControlDark")]
         [Description("Color of the bottom line.")]
         public Color BottomLineColor
         {
@@ -250,6 +250,8 @@ namespace Selsanix
                     Tools.DrawGrad(e.Graphics, rc, this.bottomLineColor, Color.FromArgb(0, this.bottomLineColor), System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
                 }
             }
+
+            base.OnPaint(e);
         }
     }
 }
