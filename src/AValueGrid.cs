@@ -186,8 +186,8 @@ namespace Selsanix
             if (LicenseUsageMode.Designtime !=
                 System.ComponentModel.LicenseManager.UsageMode)
             {
-                using (DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn())
                 {
+                    DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
                     col.Name = "col_#";
                     col.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     col.HeaderText = "#";
@@ -472,7 +472,16 @@ namespace Selsanix
                 for (int j = 0; j < srcCols.Length; ++j)
                 {
                     // Leave unchanged ?
-                    if (srcCols[j] == "~") continue;
+                    if (srcCols[j] == "~")
+                    {
+                        do
+                        {
+                            ++iCol;
+                        }
+                        while (iCol < Columns.Count && !Columns[iCol].Visible);
+                        if (iCol == Columns.Count) break;
+                        continue;
+                    }
                     // Perform validation:
                     DataGridViewCell cell = Rows[iRow].Cells[iCol];
                     // Every pasted value goes through the same AGridValidating event as
@@ -710,8 +719,20 @@ namespace Selsanix
                 // this resets cell values instead of removing rows, and the file then fills the
                 // existing rows only.
                 ClearRows(false);
-                // TextToGrid fills from the current cell; after clearing, CurrentCell can be null
-                // (no rows), in which case nothing is loaded although result is still true.
+                // TextToGrid fills from the current cell; after clearing, a row is added if none
+                // is left and the first visible data cell is made current if there is none.
+                if (allowRowOps && Rows.Count == 0) AppendRow();
+                if (CurrentCell == null && Rows.Count > 0)
+                {
+                    foreach (DataGridViewColumn col in Columns)
+                    {
+                        if (col.Index > 0 && col.Visible)
+                        {
+                            CurrentCell = Rows[0].Cells[col.Index];
+                            break;
+                        }
+                    }
+                }
                 TextToGrid(lines);
                 result = true;
             }
