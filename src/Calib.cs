@@ -147,15 +147,17 @@ namespace Selsanix
 										maxpos[s,i] = 175 + i * 50;
 								} // for i
 
+								double[] org = new double[n+1];
+								for( int l=0; l<=n; l++ ) org[l] = kalibr[l,s].V;
 								if( cfg.EvalPixelItp )
 								for( int l=ff; l<=n-ff; l++ )
 								{
 										// Symmetric smoothing with weights from DefCal.Tabb,
 										// normalised by the Tabb(...,-1) entry; ff samples at each
 										// end are left unsmoothed.
-										double k = DefCal.Tabb( ff,0 ) * kalibr[l,s].V;
+										double k = DefCal.Tabb( ff,0 ) * org[l];
 										for( i=1; i<=ff; i++ )
-												k += DefCal.Tabb( ff,i ) * (kalibr[l-i,s].V + kalibr[l+i,s].V);
+												k += DefCal.Tabb( ff,i ) * (org[l-i] + org[l+i]);
 										kalibr[l,s].V = k / DefCal.Tabb( ff,-1 );
 								} // for l, if
 
@@ -419,31 +421,33 @@ namespace Selsanix
 								// vyhlazeni kanalu, pokud je cist s interpolaci
 								if( cfg.EvalPixelItp )
 								{
+										SBGR[] org = new SBGR[w+1];
+										for( int i=0; i<=w; i++ ) org[i] = kalibr[i,s];
 										// kanal R
 										for( int i=4; i<=w-4; i++ )
 										{
 												int m = 4;
-												double k = DefCal.Tabb( m,0 ) * kalibr[i,s].R;
+												double k = DefCal.Tabb( m,0 ) * org[i].R;
 												for( int j=1; j<=m; j++ )
-														k += DefCal.Tabb( m,j ) * (kalibr[i-j,s].R + kalibr[i+j,s].R);
+														k += DefCal.Tabb( m,j ) * (org[i-j].R + org[i+j].R);
 												kalibr[i,s].R = k / DefCal.Tabb( m,-1 );
 										} // for i
 										// kanal G
 										for( int i=4; i<=w-4; i++ )
 										{
 												int m = 4;
-												double k = DefCal.Tabb( m,0 ) * kalibr[i,s].G;
+												double k = DefCal.Tabb( m,0 ) * org[i].G;
 												for( int j=1; j<=m; j++ )
-														k += DefCal.Tabb( m,j ) * (kalibr[i-j,s].G + kalibr[i+j,s].G);
+														k += DefCal.Tabb( m,j ) * (org[i-j].G + org[i+j].G);
 												kalibr[i,s].G = k / DefCal.Tabb( m,-1 );
 										} // for i
 										// kanal B
 										for( int i=4; i<=w-4; i++ )
 										{
 												int m = 4;
-												double k = DefCal.Tabb( m,0 ) * kalibr[i,s].B;
+												double k = DefCal.Tabb( m,0 ) * org[i].B;
 												for( int j=1; j<=m; j++ )
-														k += DefCal.Tabb( m,j ) * (kalibr[i-j,s].B + kalibr[i+j,s].B);
+														k += DefCal.Tabb( m,j ) * (org[i-j].B + org[i+j].B);
 												kalibr[i,s].B = k / DefCal.Tabb( m,-1 );
 										} // for i
 								} // if cfg.EvalPixelItp
@@ -552,9 +556,9 @@ namespace Selsanix
 						double phase100 = project.Axc.PhaseX100 / 100.0;
 
 						SBGR ne = new SBGR();
-						for( int i=0; i<=1500; i++ )
+						for( int i=0; i<=2000; i++ )
 						{
-								ctab[i] = ne;
+								if( i <= 1500 ) ctab[i] = ne;
 								for( int j=0; j<=5; j++ ) cell[j,i] = 0;
 						} // for ij
 
