@@ -34,7 +34,7 @@ namespace Selsanix
     private double alpha;
     private double acx, acy, k2;  // suggested HD coordinates and temperature
     private double estFirst, estLast;
-    private int lastValid;
+    private int lastValid, validCount;
     private bool isValid;
     private struct LgdRow { public string Label, Value; public LgdRow(string aLabel, string aValue) { Label = aLabel; Value = aValue; } }
     LgdRow lgdHDSuggest, lgdHDPreset, lgdRegress, lgdCorr, lgdDev, lgdAlpha, lgdK2;
@@ -243,6 +243,7 @@ namespace Selsanix
 
       // With no accepted rows, the sentinel ranges remain. With one row, regression and the alpha
       // fit are skipped.
+      validCount = valid;
       if(valid < 1) return;
       if(valid > 1)
       try {
@@ -369,7 +370,7 @@ namespace Selsanix
         string.Format("{0:0.0000} against {1:0.0000} theoretical", k2, Math.Log10(rtheo)));
       // From here on, acx, acy and k2 hold plot coordinates for the suggested point and line, not
       // the legend values, which were formatted above.
-      acx += 3; k2 = acy - 0.67 * (acx - 1);  // coordinates in [um] of [GPa] (px3 e+3 to um)
+      acx += 3; k2 = acy - sx * (acx - 1);  // coordinates in [um] of [GPa] (px3 e+3 to um)
       // Returns to linear units when the matching axis is not logarithmic.
       if(!cfg.ResultsAlphaLogX) acx = Math.Pow(10, acx);
       if(!cfg.ResultsAlphaLogY) { acy = Math.Pow(10, acy); k2 = Math.Pow(10, k2); }
@@ -556,9 +557,6 @@ namespace Selsanix
       dx = (width-1) / widthX;  // alter spacing between axis ticks and lines (left/right)
       x  = rect.Left;  // position of major tickmarks 6 pix long
       y  = rect.Bottom;
-      int lr;
-      // When x is the point number, labels are shifted by one because points are numbered from 1.
-      if(cfg.ResultsAlphaX != 0) lr = 0; else lr = 1;  // int labels start with 1
       if(cfg.ResultsAlphaLogX) {
         for(int l = (int)(minX * 3 - 1); l <= (int)(maxX * 3 + 1); l++) {
           v = (int)Math.Pow(10, l / 3);
@@ -594,7 +592,7 @@ namespace Selsanix
               aGrph.FillRectangle(brush, xp, rect.Top, 1, height-1);  // gridline
               txt = xp - 100/2 + 1;
               Drawing.Rectangle rectText = new Drawing.Rectangle(txt, y+6, 100, fhChart);
-              Forms.TextRenderer.DrawText(aGrph, (l * 10 + lr).ToString(), fontChart, rectText, Drawing.SystemColors.WindowText, Drawing.Color.Transparent, tf_ct);
+              Forms.TextRenderer.DrawText(aGrph, (l * 10).ToString(), fontChart, rectText, Drawing.SystemColors.WindowText, Drawing.Color.Transparent, tf_ct);
             }
           }
         }
@@ -610,8 +608,8 @@ namespace Selsanix
       pen.Width = cfg.ChartLineWidth;
       if(cfg.ResultsAlphaLogX && cfg.ResultsAlphaLogY && cfg.ResultsAlphaHD) {
         pen.Color = Drawing.Color.Lime;  // don't replace with channel.Po/So bcs we decide here what to use (cfg.ResultsAlphaY reset)
-        // The suggested centroid is marked with a small circle. The line through it follows slope
-        // 0.67 toward x = 1.
+        // The suggested centroid is marked with a small circle. The line through it follows the
+        // legend slope sx (0.67, or 0.68 for thickness) toward x = 1.
         aGrph.DrawEllipse(pen, x-2 + (int)((acx - minX) * dx), y-2 + (int)((maxY - acy - 1) * dy), 4, 4);
         aGrph.DrawLine(pen, x + (int)((acx + (acx - 1) - minX) * dx), y + (int)((maxY - (acy + (acy - k2)) - 1) * dy), x + (int)((1 - minX) * dx) - 2, y + (int)((maxY - k2 - 1) * dy) - 2);
         pen.Color = Drawing.Color.Red;
@@ -627,14 +625,14 @@ namespace Selsanix
         pen.Width = 2;
         pen.Color = Drawing.Color.FromArgb(0xA0, Drawing.Color.Olive);
         // Each stem joins a measured point to its theoretical value at the same x.
-        for(int i = 1; i <= mf.Project.Axf.Count; i ++)
+        for(int i = 1; i <= validCount; i ++)
           aGrph.DrawLine(pen, x + (int)((px[i] - minX) * dx), y + (int)((maxY - py[i] - 1) * dy), x + (int)((px[i] - minX) * dx), y + (int)((maxY - pd[i] - 1) * dy));
         pen.Width = 1;
       }
 
       if(cfg.ResultsAlphaSelected) {
         pen.Color = brush.Color = Drawing.Color.FromArgb(0xA0, Drawing.Color.Maroon);
-        for(int i = 1; i <= mf.Project.Axf.Count; i ++)
+        for(int i = 1; i <= validCount; i ++)
         {
           int xx = x + (int)((px[i] - minX) * dx);
           int yy = y + (int)((maxY - py[i] - 1) * dy);
