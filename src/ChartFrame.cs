@@ -221,7 +221,7 @@ namespace Selsanix {
                     // This uses the same angle as the sampling, including the vertical offset, so
                     // the mark lands on the sampled line.
                     double xx = MinIndex2D * Math.Cos(angle), yy = MinIndex2D * Math.Sin(angle);
-                    var rr = cfg.EvalPressCorr ? Eval.Correct(Eval.min, X0 + xx, Y0 + yy) : Eval.min;
+                    var rr = Eval.min;
                     pic.Mask.SetMinMark(xx, yy, (int)Math.Round(rr, MidpointRounding.AwayFromZero));
                     break;
                 case 4:// SUB
@@ -349,7 +349,7 @@ namespace Selsanix {
                     for (i = -o3; i <= o3; i++)
                         for (j = -o3; j <= o3; j++) {
                             if (cfg.EvalPressCorr)
-                                val3[j + o3, i + o3].V = Eval.Correct(val3[j + o3, i + o3].V, j * R / 2, i * R / 2);
+                                val3[j + o3, i + o3].V = Eval.Correct(val3[j + o3, i + o3].V, j * R, i * R);
                             // Cells that are out of range, black (off the picture) or outside the
                             // clip circle are pinned to m. They plot at the bottom in the inverted
                             // ER view and are excluded from the minimum.
