@@ -113,6 +113,10 @@ namespace Selsanix
         {
           fontBold.Dispose();
         }
+        if (img != null)
+        {
+          img.Dispose();
+        }
       }
       base.Dispose(disposing);
     } // Dispose
