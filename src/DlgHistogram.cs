@@ -270,6 +270,8 @@ namespace Selsanix {
 				textBoxNote.Text = aErrMsg;
 				panelNote.Visible = true;
 			}
+			else if (!string.IsNullOrEmpty(aErrMsg))
+				textBoxNote.Text = aErrMsg;
 			if (string.IsNullOrEmpty(aErrMsg) && panelNote.Visible) {
 				panelNote.Visible = false;
 				textBoxNote.Text = string.Empty;
@@ -348,7 +350,8 @@ namespace Selsanix {
 
 		#region Histogram
 		private void InitGrid() {
-			using (DataGridViewColumn colLimit = new DataGridViewTextBoxColumn()) {
+			{
+				DataGridViewColumn colLimit = new DataGridViewTextBoxColumn();
 				colLimit.Name = "colLimit";
 				colLimit.HeaderText = "0 to";
 				colLimit.ReadOnly = false;
@@ -360,7 +363,8 @@ namespace Selsanix {
 				colLimit.MinimumWidth = 40;
 				grid.Columns.Add(colLimit);
 			}
-			using (DataGridViewColumn colValue = new DataGridViewTextBoxColumn()) {
+			{
+				DataGridViewColumn colValue = new DataGridViewTextBoxColumn();
 				colValue.Name = "colValue";
 				colValue.HeaderText = "Value";
 				colValue.ReadOnly = true;
@@ -515,11 +519,11 @@ namespace Selsanix {
 							index = 1;
 							// value = (byte1 * 256) + byte2 + (byte0 / 10)
 							double gvalue = (buf[ptr + 1] * 256) + buf[ptr + 2] + (buf[ptr + 0] * 0.1);
-							// The last row whose limit lies below the value wins, so with unsorted
-							// limits the result depends on row order; values at or below the
-							// second row's limit fall to index 1.
+							// The row after the last one whose limit lies below the value wins, so
+							// with unsorted limits the result depends on row order; values at or
+							// below the first row's limit fall to index 1.
 							for (int i = 1; i <= 9; i++) {
-								if (gvalue > (int)grid.Rows[i].Cells[0].Value)
+								if (gvalue > (int)grid.Rows[i - 1].Cells[0].Value)
 									index = i + 1;
 							}
 						}
