@@ -107,6 +107,8 @@ namespace Selsanix
                 textBoxNote.Text = e.ErrorMessage;
                 panelNote.Visible = true;
             }
+            else if (!string.IsNullOrEmpty(e.ErrorMessage))
+                textBoxNote.Text = e.ErrorMessage;
             if (string.IsNullOrEmpty(e.ErrorMessage) && panelNote.Visible)
             {
                 panelNote.Visible = false;
