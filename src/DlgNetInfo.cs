@@ -114,6 +114,9 @@ namespace Selsanix {
                 if( fontTitle != null ) {
                     fontTitle.Dispose();
                 }
+                if( imgTitle != null ) {
+                    imgTitle.Dispose();
+                }
             }
             base.Dispose( disposing );
         }
