@@ -286,6 +286,7 @@ namespace Selsanix
 			int y = (page.Height / 2 - img.Height - 16) / 2;
 			Tools.DrawImage(img, e.Graphics, x, y);
 			y += img.Height + fontBold.Height;
+			img.Dispose();
 
 			Rectangle textRect = new Rectangle(6, y, page.Width - 12, fontBold.Height);
 			TextFormatFlags flags = TextFormatFlags.HorizontalCenter | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.NoPadding;
