@@ -376,7 +376,7 @@ namespace Selsanix
           }
         }
       }
-      if (progressBar.Style != ProgressBarStyle.Marquee && !maxChanged) 
+      if (progressBar.Style != ProgressBarStyle.Marquee && !maxChanged && !(e.UserState is GlobalMsg)) 
       {
         // ProgressBar rejects a Value outside Minimum..Maximum, so a "[MAX]" report must come
         // before values above the default 100.
@@ -389,6 +389,10 @@ namespace Selsanix
     private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
       // Closing with Cancel is routine; the caller reads success only from actionOK.
+      if (e.Error != null)
+      {
+        Tools.AddMsg(MsgTypes.Error, e.Error.Message);
+      }
       DialogResult = DialogResult.Cancel;
     }
 
@@ -426,6 +430,8 @@ namespace Selsanix
       {
         components.Dispose();
       }
+      if (disposing && imgBack != null)
+        imgBack.Dispose();
       base.Dispose(disposing);
     }
 
