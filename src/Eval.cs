@@ -94,7 +94,7 @@ public static class Eval
 			h1 = Math.Atan2(celd[i].G, celd[i].B);
 			dl = (x.R - celd[i].R);
 			dc = (c - c1);
-			dh = 2*Math.Sqrt(c*c1)*Math.Sin(h-h1)/2;
+			dh = 2*Math.Sqrt(c*c1)*Math.Sin((h-h1)/2);
 		double
 			kl = 1,
 			kC = 1 + 0.045*c1,
@@ -123,7 +123,7 @@ public static class Eval
 		if (H1ab>360) H1ab -= 360;
 		lpr = celd[i].R;
 		dCab = Cab-C1ab;
-		dHab = 2*Math.Sqrt(Cab*C1ab)*Math.Sin(Hab-H1ab)/2;
+		dHab = 2*Math.Sqrt(Cab*C1ab)*Math.Sin((Hab-H1ab)/2);
 		SL = (x.R>16) ? 0.040975*x.R/(1 + 0.01765*x.R) : 0.511;
 		SC = 0.0638*Cab/(1 + 0.0131*Cab) + 0.638;
 
@@ -174,7 +174,7 @@ public static class Eval
 		h1 = Math.Atan2(xceld[i].G, xceld[i].B);
 		dl = (x.R - celd[j].R);
 		dc = (c - c1);
-		dh = 2*Math.Sqrt(c*c1)*Math.Sin(h-h1)/2;
+		dh = 2*Math.Sqrt(c*c1)*Math.Sin((h-h1)/2);
 	double
 		kl = 1,
 		kC = 1 + 0.045*c1,
@@ -202,7 +202,7 @@ public static class Eval
 		if (H1ab>360) H1ab -= 360;
 		lpr = celd[k].R;
 		dCab = Cab-C1ab;
-		dHab = 2*Math.Sqrt(Cab*C1ab)*Math.Sin(Hab-H1ab)/2;
+		dHab = 2*Math.Sqrt(Cab*C1ab)*Math.Sin((Hab-H1ab)/2);
 		SL = (x.R>16) ? 0.040975*x.R/(1 + 0.01765*x.R) : 0.511;
 		SC = 0.0638*Cab/(1 + 0.0131*Cab) + 0.638;
 		Cab = Math.Pow(Math.Pow(Cab, 2), 2);
