@@ -49,7 +49,7 @@ namespace Selsanix
             }
             catch (Exception ex) {
                 string msg = string.Format(
-                    "Cannot create ini file as:{0}{1}{0}{0}{2}", Environment.NewLine, fileName, ex.Message);
+                    "Cannot create ini file as:{0}{1}{0}{0}{2}", Environment.NewLine, aIniDir + Path.DirectorySeparatorChar + aIniName, ex.Message);
                 MessageBox.Show(msg, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -85,9 +85,9 @@ namespace Selsanix
                         string content = line.Trim();
                         if (!string.IsNullOrEmpty(content)) {
                             if (content.StartsWith("[") && content.EndsWith("]")) {
-                                // The name is cut from the untrimmed line. A header with leading
-                                // or trailing spaces therefore keeps brackets or loses letters.
-                                section = line.Substring(1,line.Length-2);
+                                // The name is cut from the trimmed line, so spaces around the
+                                // header are ignored.
+                                section = content.Substring(1,content.Length-2);
                                 sections.Add(section);
                             }
                             else {
@@ -96,9 +96,9 @@ namespace Selsanix
                                 // key "a " and the value " b".
                                 string[] pair = line.Split(new char[] {'='}, 2, StringSplitOptions.RemoveEmptyEntries);
                                 string value = (pair.Length>1 ? pair[1] : string.Empty);
-                                // Add throws if the same key appears twice in one section. A line
-                                // without '=' is stored as a key whose value is empty.
-                                keys.Add(new IniKey(section,pair[0]),value);
+                                // If the same key appears twice in one section, the later value
+                                // wins. A line without '=' is stored as a key whose value is empty.
+                                keys[new IniKey(section,pair[0])] = value;
                             }
                         }
                     }
