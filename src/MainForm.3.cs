@@ -184,9 +184,10 @@ namespace Selsanix
 
             if (pic.Hovered && !pic.Mask.Dragging && !pic.Mask.Rotating && !pic.Mask.Resizing)
             {
-                // The rotate handle is hot within 2° of the mask angle. Truncation and % 360 keep
-                // the test within one turn, so 359° and -1° are treated alike.
-                pic.Mask.HoverRot = Math.Abs(Math.Truncate(ma - pic.Mask.Angle) % 360) < 2;
+                // The rotate handle is hot within 2° of the mask angle on either side, with the
+                // difference taken modulo one turn, so 359° and -1° are treated alike.
+                double dRot = Math.Abs(ma - pic.Mask.Angle) % 360;
+                pic.Mask.HoverRot = dRot < 2 || dRot > 358;
                 // Hover states have a fixed priority: rotate, then resize (within 2 screen px of
                 // the limit circle), then drag (inside the centre radius). This keeps the three
                 // hover flags mutually exclusive.
