@@ -681,9 +681,9 @@ namespace Selsanix
 
         private void UpdateProgress(int aPercent)
         {
-            // The percentage is clamped between 0 and timerIntervalMessages before it is given to
+            // The percentage is clamped between 0 and the bar's maximum before it is given to
             // the bar.
-            if (aPercent > timerIntervalMessages) aPercent = timerIntervalMessages;
+            if (aPercent > progressBar.Maximum) aPercent = progressBar.Maximum;
             if (aPercent < 0) aPercent = 0;
             progressBar.Value = aPercent;
             tslProgress.Text = String.Format("{0}%", aPercent);
@@ -793,7 +793,7 @@ namespace Selsanix
             Calib.Length = ((project.Version & 2) == 0) ? 900 : 1500;
             cfg.CalibrationMode = (Calib.Length == 900) ? 0 : 1;
             //load calibration for the current project
-            if (project.Axf.Count == 0)
+            if (Calib.Length == 900)
             {
                 for (int i = 0; i < 1000; i++)
                 {
