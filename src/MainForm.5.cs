@@ -399,8 +399,9 @@ namespace Selsanix
 			if (aInsert)
 			{
 				// Insert places the new frame before the current one. If the current frame is not
-				// in the list, IndexOf gives -1 and Insert throws.
+				// in the list, IndexOf gives -1 and the new frame goes at the end.
 				int ca = project.Axf.IndexOf(gridFrames.GetCurrentFrame());
+				if (ca < 0) ca = project.Axf.Count;
 				project.Axf.Insert(ca, result);
 				gridFrames.Init(project.Axf, AFrameGrid.SelectionTypes.InsertedFrame, result);
 			}
