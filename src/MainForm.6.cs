@@ -40,7 +40,7 @@ namespace Selsanix
                 // same as the percentage changes.
                 tslProgress.Width = TextRenderer.MeasureText("100%", this.Font).Width;
                 tslProgress.Height = toolStripMain.ClientSize.Height - tslProgress.Padding.Top - tslProgress.Padding.Bottom;
-                progressBar.Size = new Size(timerIntervalMessages, toolStripMain.Height - 11);
+                progressBar.Size = new Size(progressBar.Width, toolStripMain.Height - 11);
                 // The tag holds the horizontal offset of the progress bar: the label width plus a
                 // 2-pixel gap.
                 progressBar.Tag = tslProgress.Width + 2;
