@@ -194,9 +194,9 @@ namespace Selsanix
 				// 2π/cLength factor.
 				lower *= cindex;
 				upper *= cindex;
-				fd.R = fd.R - ( Axc.A[cindex].R * lower + Axc.B[ cindex ].R * upper );
-				fd.G = fd.G - ( Axc.A[cindex].G * lower + Axc.B[ cindex ].G * upper );
-				fd.B = fd.B - ( Axc.A[cindex].B * lower + Axc.B[ cindex ].B * upper );
+				fd.R = fd.R - ( Axc.A[cindex].R * lower - Axc.B[ cindex ].R * upper );
+				fd.G = fd.G - ( Axc.A[cindex].G * lower - Axc.B[ cindex ].G * upper );
+				fd.B = fd.B - ( Axc.A[cindex].B * lower - Axc.B[ cindex ].B * upper );
 				}
 			// The result is 1 + |derivative|, which is always at least 1, so it can be used as a
 			// divisor or weight without reaching zero.
@@ -679,11 +679,10 @@ namespace Selsanix
 							using ( BinaryWriter memWriter = new BinaryWriter( memStr ) )
 								{
 								// The header block is 1 + 30 + 1 + 8 + 4 = 44 bytes, matching the
-								// ReadBytes(44) in Load. The length byte wraps above 255, and a
-								// description longer than 30 characters writes more than 30 bytes,
-								// which shifts every later field.
-								memWriter.Write( (byte) Description.Length );
-								memWriter.Write( Encoding.ASCII.GetBytes( Description.PadRight( 30 ) ) );
+								// ReadBytes(44) in Load. The description is cut to 30 characters
+								// so the block keeps that size.
+								memWriter.Write( (byte) Math.Min( Description.Length, 30 ) );
+								memWriter.Write( Encoding.ASCII.GetBytes( Description.PadRight( 30 ).Substring( 0, 30 ) ) );
 								memWriter.Write( Version );
 								memWriter.Write( Modified.ToOADate() );
 								memWriter.Write( Count );
