@@ -220,7 +220,7 @@ namespace Selsanix
                 // Once any version meets the requirement, the result stays true for the remaining
                 // keys.
                 if (!flag) {
-                  flag = maj >= aMajor && min >= aMinor && sp >= aSP;
+                  flag = maj > aMajor || (maj == aMajor && (min > aMinor || (min == aMinor && sp >= aSP)));
                   }
                 }
               }
