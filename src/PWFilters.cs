@@ -760,8 +760,8 @@ namespace Selsanix
                 // Creates 21 columns headed −10..10 and named col_1..col_21, each cw wide and
                 // unsortable. They follow column 0, which is also set to cw, so the grid is 22
                 // columns of cw, as UpdateSize assumes.
-                using (DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn())
                 {
+                    DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
                     column.Name = "col_" + (x + 11);
                     column.HeaderText = x.ToString();
                     column.ReadOnly = false;
@@ -925,9 +925,11 @@ namespace Selsanix
                                 // чтение двойной точности
                                 double d = Convert.ToDouble(tb[j]);
 
-                                // не записываем нули
+                                // нули записываем пустыми ячейками (на осях - 0)
                                 if (d != 0)
                                     gridCustom.Rows[i - 2].Cells[j + 1].Value = d;
+                                else
+                                    gridCustom.Rows[i - 2].Cells[j + 1].Value = (i - 2 == 10 || j + 1 == 11) ? (object) 0 : null;
                             }
                         }
                     }
