@@ -201,7 +201,7 @@ namespace Selsanix
             e.Graphics.DrawLine(pen, rt.Left - margin, rt.Top, rt.Left - margin, rt.Bottom - 1);
             
             //draw module
-            rt = new Rectangle(rt.Right - widthModule - margin, cr.Top, widthModule, cr.Height);
+            rt = new Rectangle(rt.Left - margin - widthModule - margin, cr.Top, widthModule, cr.Height);
             TextRenderer.DrawText(e.Graphics, m.Module, this.Font, rt, colorFore, Color.Transparent, tf | TextFormatFlags.EndEllipsis);
             e.Graphics.DrawLine(pen, rt.Left - margin, rt.Top, rt.Left - margin, rt.Bottom - 1);
 
@@ -227,6 +227,7 @@ namespace Selsanix
             {
                 // The icon is centred vertically and drawn at its native size.
                 e.Graphics.DrawImageUnscaled(img, ri.Left, ri.Top + (ri.Height - img.Height) / 2);
+                img.Dispose();
             }
             e.Graphics.DrawLine(pen, ri.Right - margin, cr.Top, ri.Right - margin, cr.Bottom - 1);
 
