@@ -92,6 +92,8 @@ namespace Selsanix
                 foreach (CheckBox cb in cbList) cb.Dispose();
             if (cbFont != null)
                 cbFont.Dispose();
+            if (imgBack != null)
+                imgBack.Dispose();
         }
 
         private void PWProfiles_Shown(object sender, EventArgs e)
