@@ -3074,6 +3074,7 @@ namespace Selsanix
                     column.Tag = item.Tag;
 
                     gridValues.Columns.Add(column);
+                    column = null;
                     ++i;
                 } 
                 finally
