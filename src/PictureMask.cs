@@ -150,7 +150,7 @@ namespace Selsanix
 			get { return usr; }
 			set
 			{
-				usr = false;
+				usr = value;
 				OnMaskChanged(false, false);
 			}
 		}
