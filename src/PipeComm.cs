@@ -74,6 +74,7 @@ namespace Selsanix
         /// of closing it during an active read.
         /// </summary>
         private bool busy;
+        private readonly object sync = new object();
         private bool cycle;
         private int cycleFrames;
 
@@ -138,10 +139,13 @@ namespace Selsanix
         /// </summary>
         public void EndReceiving()
         {
-            if (server != null && !busy)
+            lock (sync)
             {
-                server.Close();
-                server = null;
+                if (server != null && !busy)
+                {
+                    server.Close();
+                    server = null;
+                }
             }
         } 
         #region Events
@@ -248,6 +252,8 @@ namespace Selsanix
                 if (server == null)
                     server = new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1,
                             PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
+                else if (server.IsConnected)
+                    server.Disconnect();
                 server.BeginWaitForConnection(new AsyncCallback(ConnectionEstablished), this);
             }
             catch (Exception ex)
@@ -263,10 +269,13 @@ namespace Selsanix
         /// </summary>
         private void ConnectionEstablished(IAsyncResult ar)
         {
-            if(server == null)
-                return;
+            lock (sync)
+            {
+                if(server == null)
+                    return;
 
-            busy = true;
+                busy = true;
+            }
             try
             {
                 try
