@@ -203,9 +203,9 @@ namespace Selsanix
                     {
                         extremes[1].X = (-coeff[2] + Math.Sqrt(Math.Pow(coeff[2], 2) - 3 * coeff[1] * coeff[3])) / (3 * coeff[3]);
                         // A type is set only when the root lies strictly between pairs[1].X and
-                        // pairs[number - 1].X; otherwise X is kept and the type stays None. The
+                        // pairs[number].X; otherwise X is kept and the type stays None. The
                         // sign of 3 c3 x + c2, half the second derivative, picks Min or Max.
-                        if ((extremes[1].X > pairs[1].X) && (extremes[1].X < pairs[number - 1].X))
+                        if ((extremes[1].X > pairs[1].X) && (extremes[1].X < pairs[number].X))
                         {
                             if (3 * coeff[3] * extremes[1].X + coeff[2] > 0)
                                 extrtype[1] = RgsExtremeTypes.Min;
@@ -213,7 +213,7 @@ namespace Selsanix
                                 extrtype[1] = RgsExtremeTypes.Max;
                         }
                         extremes[2].X = (-coeff[2] - Math.Sqrt(Math.Pow(coeff[2], 2) - 3 * coeff[1] * coeff[3])) / (3 * coeff[3]);
-                        if ((extremes[2].X > pairs[1].X) && (extremes[2].X < pairs[number - 1].X))
+                        if ((extremes[2].X > pairs[1].X) && (extremes[2].X < pairs[number].X))
                         {
                             if (3 * coeff[3] * extremes[2].X + coeff[2] > 0)
                                 extrtype[2] = RgsExtremeTypes.Min;
