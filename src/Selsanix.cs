@@ -1230,23 +1230,25 @@ namespace Selsanix
     public static double Recalc()
     {
       double tmp;
+      int sign = 1;
 
 		  //transformation matrix to triangular
 		  for(int k = 1; k <= glevel - 1; k++)
 		  {
 			  // i1 = 0 means no larger pivot was found below row k, so no rows are swapped.
 			  int i1 = 0;
-        tmp = m[k, k];
+        tmp = Math.Abs(m[k, k]);
         for(int j = k + 1; j <= glevel; j++)
         {
-          if(m[j, k] > tmp)
+          if(Math.Abs(m[j, k]) > tmp)
           {
-            tmp = m[j, k];
+            tmp = Math.Abs(m[j, k]);
             i1 = j;
           }
         }
         if(i1 > 0)
         {
+          sign = -sign;
           for(int j = 1; j <= glevel + 1; j++)
           {
             double tmp1 = m[k, j];
@@ -1267,9 +1269,9 @@ namespace Selsanix
         } //for i
       } //for k
       //calculation of determinat
-      determinant = m[1, 1];
+      determinant = sign * m[1, 1];
       // After elimination the matrix is triangular, so the determinant is taken as the product of
-      // the diagonal.
+      // the diagonal, with the sign set by the row swaps.
       for(int i = 2; i <= glevel; i++)
       {
         determinant *= m[i, i];
