@@ -726,7 +726,7 @@ namespace Selsanix
                 // A zero multiplier is skipped here to avoid dividing by zero. Such a value will
                 // not round-trip, because display multiplies by 0.
                 if (multv != 0.0)  //no procesa para multiplicador 0
-                    aValue = MultiplyValues(aValue, (1.0 / multv));
+                    aValue = TypeIsInteger(aValue.GetType()) ? Convert.ChangeType(Convert.ToDouble(aValue) / multv, aValue.GetType()) : MultiplyValues(aValue, (1.0 / multv));
             }
             if (!String.IsNullOrEmpty(stisbias))
                 aValue = SumValues(aValue, -TextToDouble(stisbias));
@@ -793,9 +793,8 @@ namespace Selsanix
             FieldInfo[] fs = aParent.GetType().GetFields();
             foreach (FieldInfo fi in fs)
             {
-                // The boxed int 0 only matches int fields; other numeric types make SetValue
-                // throw.
-                if (TypeIsNumber(fi.FieldType)) fi.SetValue(aParent, 0);
+                // The zero is converted to the field's own numeric type so SetValue accepts it.
+                if (TypeIsNumber(fi.FieldType)) fi.SetValue(aParent, Convert.ChangeType(0, fi.FieldType));
                 if (fi.FieldType == typeof(bool)) fi.SetValue(aParent, false);
             }
         }
@@ -1378,8 +1377,8 @@ namespace Selsanix
         }
         public static void DrawLogoCorner(Graphics aGprh, Rectangle aRect)
         {
-            Image img = Resources.img_big_mask;
-            DrawImage(img, aGprh, aRect.Right - img.Width / 2 - 6, -img.Height / 2 + 3);
+            using (Image img = Resources.img_big_mask)
+                DrawImage(img, aGprh, aRect.Right - img.Width / 2 - 6, -img.Height / 2 + 3);
         }
         public static void DrawDlgTitle(Graphics aGrph, Rectangle aRect, Image aIcon, Font aFont, string aText)
         {
