@@ -224,6 +224,8 @@ namespace Selsanix
                 textBoxNote.Text = e.ErrMsg;
                 panelNote.Visible = true;
             }
+            else if (!String.IsNullOrEmpty(e.ErrMsg))
+                textBoxNote.Text = e.ErrMsg;
 
             if (String.IsNullOrEmpty(e.ErrMsg) && panelNote.Visible)
             {
@@ -275,17 +277,13 @@ namespace Selsanix
             {
                 if (cols[i].Name == " ")
                 {
-                    using (DataGridViewColumn c = new DataGridViewCheckBoxColumn())
-                    {
-                        AddColumn(c, i);
-                    }
+                    DataGridViewColumn c = new DataGridViewCheckBoxColumn();
+                    AddColumn(c, i);
                 }
                 else
                 {
-                    using (DataGridViewColumn c = new DataGridViewTextBoxColumn())
-                    {
-                        AddColumn(c, i);
-                    }
+                    DataGridViewColumn c = new DataGridViewTextBoxColumn();
+                    AddColumn(c, i);
                 }                
             }
 
