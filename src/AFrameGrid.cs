@@ -117,8 +117,8 @@ namespace Selsanix
       if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
       {
         // Cell Templates
-        using (DataGridViewCheckBoxColumn col0 = new DataGridViewCheckBoxColumn())
         {
+          DataGridViewCheckBoxColumn col0 = new DataGridViewCheckBoxColumn();
           DataGridViewColumn col = col0;
           col.Name = "colImages";
           col.HeaderText = "Frames";
@@ -129,8 +129,8 @@ namespace Selsanix
           col.Width = rowHeight;
           Columns.Add(col);
         }
-        using (DataGridViewTextBoxColumn col0 = new DataGridViewTextBoxColumn())
         {
+          DataGridViewTextBoxColumn col0 = new DataGridViewTextBoxColumn();
           DataGridViewColumn col = col0;
           col.Name = "colValues";
           col.HeaderText = "Values";
@@ -889,6 +889,7 @@ namespace Selsanix
         g.DrawImageUnscaled(img, rc.Right - img.Width - 8, rc.Top + (rc.Height - img.Height) / 2);
         // The drop-down arrow takes space from the text area, so centred text never overlaps it.
         rc.Width -= img.Width + 10;
+        img.Dispose();
       }
       TextRenderer.DrawText(e.Graphics, Convert.ToString(e.Value), this.Font, rc, e.CellStyle.ForeColor, Color.Transparent, tff);
       g.ResetClip();
