@@ -142,6 +142,8 @@ namespace Selsanix
         {
             if (disposing && fontTitle != null)
                 fontTitle.Dispose();
+            if (disposing && imgTitle != null)
+                imgTitle.Dispose();
             base.Dispose(disposing);
         }
 
