@@ -74,13 +74,15 @@ namespace Selsanix
     private void grid_ParamValidateError(object sender, AParamValidateErrorEventArgs e)
     {
       // The note is shown only on the change from hidden to visible, and height is grown before
-      // the text is set; repeated errors replace nothing while visible.
+      // the text is set; later errors only replace the text.
       if (!String.IsNullOrEmpty(e.ErrorMessage) && !panelNote.Visible)
       {
         UpdateHeight(true);
         textBoxNote.Text = e.ErrorMessage;
         panelNote.Visible = true;
       }
+      else if (!String.IsNullOrEmpty(e.ErrorMessage))
+        textBoxNote.Text = e.ErrorMessage;
       if (String.IsNullOrEmpty(e.ErrorMessage) && panelNote.Visible)
       {
         panelNote.Visible = false;
