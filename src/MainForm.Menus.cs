@@ -227,9 +227,7 @@ namespace Selsanix
             UpdateFormBounds();
 
 			ShowProgress(false);
-			// The initial zoom is taken from timerIntervalMessages. The zoom cycle below also
-			// treats that value as the step after 50 and before 100.
-			SetZoom(timerIntervalMessages);
+			SetZoom(100);
 
 			panelProject.MinimumSize = new Size(160, 0);
 			panelCalibration.MinimumSize = new Size(0, 140);
@@ -976,7 +974,7 @@ namespace Selsanix
         // Zoom menu / toolbar buttons
 		private void tsbZoom_ButtonClick(object sender, EventArgs e)
 		{
-            // Clicking the button steps zoom through 25, 50, 100 (via timerIntervalMessages), 200,
+            // Clicking the button steps zoom through 25, 50, 100, 200,
             // 400 and 800, then back to 25. Any zoom value outside this list leaves the button
             // with no effect.
             switch (zoom)
@@ -985,7 +983,7 @@ namespace Selsanix
                     SetZoom(50);
                     break;
                 case 50:
-                    SetZoom(timerIntervalMessages);
+                    SetZoom(100);
                     break;
                 case 100:
                     SetZoom(200);

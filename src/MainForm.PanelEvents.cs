@@ -38,10 +38,10 @@ namespace Selsanix
                 {
                     brush.Color = Color.White;
                     i = k;
-                    // Ticks come in three lengths: 5 px at multiples of timerIntervalMessages, 3
+                    // Ticks come in three lengths: 5 px at multiples of 100, 3
                     // px at multiples of 50 and 1 px at multiples of 10. The first match wins, so
                     // the order of these tests matters.
-                    if ((k % timerIntervalMessages) == 0)
+                    if ((k % 100) == 0)
                     {
                         e.Graphics.FillRectangle(brush, 0, scrY, 5, 1);
                     }

@@ -874,8 +874,8 @@ namespace Selsanix
             numViscosity.SetValue(project.Axc.EtaX1000 / 1000.0);
             numViscPressCoef.SetValue(project.Axc.AlphaX100 / 100.0);
             // Reserved[1] holds the ellipticity. Values outside 1 to 29999 fall back to
-            // timerIntervalMessages. The display divides by 100.
-            pic.Values.Ball.Ellipticity = (project.Axc.Reserved[1] > 0 && project.Axc.Reserved[1] < 30000) ? project.Axc.Reserved[1] : timerIntervalMessages;
+            // 100. The display divides by 100.
+            pic.Values.Ball.Ellipticity = (project.Axc.Reserved[1] > 0 && project.Axc.Reserved[1] < 30000) ? project.Axc.Reserved[1] : 100;
             numEllipticity.SetValue(pic.Values.Ball.Ellipticity / 100.0);
             pic.Changing = false;
             // The calibration point arrays are resized to the current calibration length set by
