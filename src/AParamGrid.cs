@@ -924,7 +924,7 @@ namespace Selsanix
             dropDown.Region = new Region(Rectangle.Empty);
             // Set events
             dropDown.DrawItem += DropDown_DrawItem;
-            dropDown.SelectionChangeCommitted += DropDown_SelectionChangeCommited;
+            dropDown.SelectionChangeCommitted += DropDown_SelectionChangeCommitted;
             dropDown.DropDownClosed += DropDown_Closed;
             // Add to the window
             Parent.Controls.Add(dropDown);
@@ -986,7 +986,7 @@ namespace Selsanix
             }
         }
 
-        private void DropDown_SelectionChangeCommited(object sender, EventArgs e)
+        private void DropDown_SelectionChangeCommitted(object sender, EventArgs e)
         {
             SaveDropDownValue();
         }

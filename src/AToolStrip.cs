@@ -11,7 +11,7 @@ namespace Selsanix
     private bool clickThrough;
     private ToolStripKinds kind;
     private ToolTip toolTip;
-    private ToolStripItem tsi;
+    private ToolStripItem hoveredItem;
     private ToolTipsTypes toolTipsType;
 
     [Description("Show item tooltips even for inactive control.")]
@@ -92,7 +92,7 @@ namespace Selsanix
       this.clickThrough = true;
       this.kind = ToolStripKinds.Normal;
       this.toolTipsType = ToolTipsTypes.ActiveForm;
-      this.tsi = (ToolStripItem) null;
+      this.hoveredItem = (ToolStripItem) null;
       this.toolTip = (ToolTip) null;
     }
 
@@ -138,16 +138,16 @@ namespace Selsanix
       ToolStripItem itemAt = this.GetItemAt(mea.Location);
       // The hint text is reset only when the item under the cursor changes, not on every mouse
       // move.
-      if (this.tsi == itemAt)
+      if (this.hoveredItem == itemAt)
         return;
-      this.tsi = itemAt;
+      this.hoveredItem = itemAt;
       if (this.toolTip == null)
         return;
       // Only buttons, drop-down buttons, split buttons and labels show their hint. Any other item,
       // or empty space, clears the text so a stale hint is not left showing.
-      if (this.tsi is ToolStripButton || this.tsi is ToolStripDropDownButton || (this.tsi is ToolStripSplitButton || this.tsi is ToolStripLabel))
+      if (this.hoveredItem is ToolStripButton || this.hoveredItem is ToolStripDropDownButton || (this.hoveredItem is ToolStripSplitButton || this.hoveredItem is ToolStripLabel))
       {
-        this.toolTip.SetToolTip((Control) this, this.tsi.ToolTipText);
+        this.toolTip.SetToolTip((Control) this, this.hoveredItem.ToolTipText);
       }
       else
       {
@@ -159,7 +159,7 @@ namespace Selsanix
     {
       if ((object) (aControl as ComboBox) != null)
         (aControl as ComboBox).ItemHeight = this.Font.Height + 1;
-      int num = aTargetItem.Bounds.Width;
+      int width = aTargetItem.Bounds.Width;
       int height = aControl.Height;
       // The coordinates are in the parent's space, so aControl is expected to share this strip's
       // parent.
@@ -167,7 +167,7 @@ namespace Selsanix
       // Centres the control vertically inside the padding. For example, with height 25, vertical
       // padding 2 and control height 21: Top + 1 + 1.
       int y = this.Top + (this.Height - this.Padding.Vertical - height) / 2 + 1;
-      aControl.SetBounds(x, y, num, height);
+      aControl.SetBounds(x, y, width, height);
       // Anchors to the same side the item is aligned to, so the control follows its item when the
       // strip is resized.
       aControl.Anchor = AnchorStyles.Top | (aTargetItem.Alignment == ToolStripItemAlignment.Left ? AnchorStyles.Left : AnchorStyles.Right);

@@ -1196,14 +1196,14 @@ namespace Selsanix
                 }
                 e.Handled = true;
                 // Inverted vertical gradients swap the light and dark separator shades.
-                int ceros = (headerType == VistaStrip.StripBackTypes.GradVertInv) ? -1 : 1;
+                int sign = (headerType == VistaStrip.StripBackTypes.GradVertInv) ? -1 : 1;
                 // Draw back: 
                 int p1 = customMode ? 0 : 2;
                 int p2 = customMode ? 2 : 4;
                 VistaStripRenderer.DrawDockBackground(graph, rect, headerType, headerColor, Orientation.Horizontal, true);
                 if (e.ColumnIndex < maxVisCol) // not the last column
                 {
-                    pen.Color = Tools.AdjustColor(headerColor, -VistaStripManager.Current.SeparatorContrast * ceros);
+                    pen.Color = Tools.AdjustColor(headerColor, -VistaStripManager.Current.SeparatorContrast * sign);
                     graph.DrawLine(pen, rect.Right - 1, rect.Top + p1, rect.Right - 1, rect.Bottom - p2);
                 }
                 else
@@ -1213,7 +1213,7 @@ namespace Selsanix
                 }
                 if (e.ColumnIndex > (Columns[0].Visible ? 0 : 1)) // not the first column
                 {
-                    pen.Color = Tools.AdjustColor(headerColor, VistaStripManager.Current.SeparatorContrast * ceros);
+                    pen.Color = Tools.AdjustColor(headerColor, VistaStripManager.Current.SeparatorContrast * sign);
                     graph.DrawLine(pen, rect.Left, rect.Top + p1, rect.Left, rect.Bottom - p2);
                 }
                 // Draw texts, maybe 2 of them:

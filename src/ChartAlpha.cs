@@ -124,7 +124,7 @@ namespace Selsanix
       // A zero modulus would make Pow(0, -0.073) infinite, so a small positive value stands in for
       // it.
       if(elast == 0) elast = 1e-3;
-      double poisson = mf.Project.Axc.EtaX1000 / 1e+6;
+      double viscosity = mf.Project.Axc.EtaX1000 / 1e+6;
       // Alpha is kept in 1/Pa here. AlphaX100 / 100 is the value in 1/GPa that the legend prints.
       alpha = mf.Project.Axc.AlphaX100 / 100.0 / 1e+9;
 
@@ -206,8 +206,8 @@ namespace Selsanix
 
           // The theoretical value needs all four factors positive. Otherwise it falls back to the
           // measured value, so it coincides with the point.
-          if(poisson > 0 && alpha > 0 && strain > 0 && L > 0)
-            pd[valid] = hd_main * Math.Pow(poisson, 0.67) * Math.Pow(alpha, 0.53)
+          if(viscosity > 0 && alpha > 0 && strain > 0 && L > 0)
+            pd[valid] = hd_main * Math.Pow(viscosity, 0.67) * Math.Pow(alpha, 0.53)
               * Math.Pow(L, -0.067)
               * Math.Pow(strain, 0.67);
           else pd[valid] = Tc;
@@ -216,8 +216,8 @@ namespace Selsanix
         case 1:
           py[valid] = dThk;
 
-          if(poisson > 0 && alpha > 0 && strain > 0 && L > 0)
-            pd[valid] = hd_main * Math.Pow(poisson, 0.68) * Math.Pow(alpha, 0.49)
+          if(viscosity > 0 && alpha > 0 && strain > 0 && L > 0)
+            pd[valid] = hd_main * Math.Pow(viscosity, 0.68) * Math.Pow(alpha, 0.49)
               * Math.Pow(L, -0.073) // should be 1/14 as suggested in [7] but doesn't match results
               * Math.Pow(strain, 0.68);
           else pd[valid] = dThk;
@@ -252,7 +252,7 @@ namespace Selsanix
         if(cfg.ResultsAlphaY == 0 && mrA > 0) {  // mrA isn't cleared when moving rows up so that we still can get last mrA here
           mparm = 0;
           // rtheo is the preset curve's intercept at the load of the largest-x point.
-          rtheo = hd_main * Math.Pow(poisson, 0.67) * Math.Pow(alpha, 0.53) * Math.Pow(mrA, -0.067);
+          rtheo = hd_main * Math.Pow(viscosity, 0.67) * Math.Pow(alpha, 0.53) * Math.Pow(mrA, -0.067);
 
           acx = acy = alpha = 0;
           k2 = rtheo;
@@ -276,8 +276,8 @@ namespace Selsanix
             k2 = acy - 0.67 * acx;
             // This solves the film formula for alpha^0.53. Raising it to the power 100/53 below
             // undoes the exponent, and * 1e9 gives 1/GPa.
-            alpha = poisson == 0 ? 1e5 : Math.Pow(10, k2) * Math.Pow(mrA, 0.067)
-              / (hd_main * Math.Pow(poisson, 0.67));
+            alpha = viscosity == 0 ? 1e5 : Math.Pow(10, k2) * Math.Pow(mrA, 0.067)
+              / (hd_main * Math.Pow(viscosity, 0.67));
           }
           // A zero or negative result is left as is, because a fractional power of a negative
           // number is NaN.
@@ -285,7 +285,7 @@ namespace Selsanix
         }
         if(cfg.ResultsAlphaY == 1 && mrA > 0) {
           mparm = 0;
-          rtheo = hd_main * Math.Pow(poisson, 0.68) * Math.Pow(alpha, 0.49) * Math.Pow(mrA, -0.073);
+          rtheo = hd_main * Math.Pow(viscosity, 0.68) * Math.Pow(alpha, 0.49) * Math.Pow(mrA, -0.073);
 
           acx = acy = alpha = 0;
           k2 = rtheo;
@@ -301,8 +301,8 @@ namespace Selsanix
             acx /= mparm;
             acy /= mparm;
             k2 = acy - 0.68 * acx;
-            alpha = poisson == 0 ? 1e5 : Math.Pow(10, k2) * Math.Pow(mrA, 0.073)
-              / (hd_main * Math.Pow(poisson, 0.68));
+            alpha = viscosity == 0 ? 1e5 : Math.Pow(10, k2) * Math.Pow(mrA, 0.073)
+              / (hd_main * Math.Pow(viscosity, 0.68));
           }
           // The exponent 100/49 inverts the 0.49 power used for the thickness formula.
           if(alpha > 0) alpha = Math.Pow(alpha, 100.0/49.0) * 1e9;

@@ -233,7 +233,7 @@ namespace Selsanix
       this.toolStripMenuItem12 = new System.Windows.Forms.ToolStripSeparator();
       this.miViewFullScreen = new System.Windows.Forms.ToolStripMenuItem();
       this.miTools = new System.Windows.Forms.ToolStripMenuItem();
-      this.miToolsImageProperites = new System.Windows.Forms.ToolStripMenuItem();
+      this.miToolsImageProperties = new System.Windows.Forms.ToolStripMenuItem();
       this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripSeparator();
       this.miToolsCCDFilter = new System.Windows.Forms.ToolStripMenuItem();
       this.miToolsExtract = new System.Windows.Forms.ToolStripMenuItem();
@@ -2796,7 +2796,7 @@ namespace Selsanix
       // miTools
       // 
       this.miTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.miToolsImageProperites,
+            this.miToolsImageProperties,
             this.toolStripMenuItem6,
             this.miToolsCCDFilter,
             this.miToolsExtract,
@@ -2810,17 +2810,17 @@ namespace Selsanix
       this.miTools.Size = new System.Drawing.Size(48, 21);
       this.miTools.Text = "Tools";
       // 
-      // miToolsImageProperites
+      // miToolsImageProperties
       // 
-      this.miToolsImageProperites.Image = global::Selsanix.Properties.Resources.img_image_info;
-      this.miToolsImageProperites.Name = "miToolsImageProperites";
-      this.miToolsImageProperites.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.MButton) 
+      this.miToolsImageProperties.Image = global::Selsanix.Properties.Resources.img_image_info;
+      this.miToolsImageProperties.Name = "miToolsImageProperties";
+      this.miToolsImageProperties.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.MButton) 
             | System.Windows.Forms.Keys.Back) 
             | System.Windows.Forms.Keys.Alt)));
-      this.miToolsImageProperites.Size = new System.Drawing.Size(229, 22);
-      this.miToolsImageProperites.Tag = "401";
-      this.miToolsImageProperites.Text = "Image Properties...";
-      this.miToolsImageProperites.Click += new System.EventHandler(this.MenuTools_Click);
+      this.miToolsImageProperties.Size = new System.Drawing.Size(229, 22);
+      this.miToolsImageProperties.Tag = "401";
+      this.miToolsImageProperties.Text = "Image Properties...";
+      this.miToolsImageProperties.Click += new System.EventHandler(this.MenuTools_Click);
       // 
       // toolStripMenuItem6
       // 

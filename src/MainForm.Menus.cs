@@ -203,7 +203,7 @@ namespace Selsanix
 			cmiPicReload.ShortcutKeys = miEditReloadImage.ShortcutKeys;
 			cmiPicCopy.ShortcutKeys = miEditCopyImage.ShortcutKeys;
 			cmiPicPaste.ShortcutKeys = miEditPasteImage.ShortcutKeys;
-			cmiPicProperties.ShortcutKeys = miToolsImageProperites.ShortcutKeys;
+			cmiPicProperties.ShortcutKeys = miToolsImageProperties.ShortcutKeys;
 			tsbFrameReplace.ToolTipText += string.Format(" ({0})", cmiFrameReplace.ShortcutKeyDisplayString);
 			tsbFrameAppend.ToolTipText += Tools.GetMenuShortcut(miEditFrameAppend);
 			tsbFrameInsert.ToolTipText += Tools.GetMenuShortcut(miEditFrameInsert);

@@ -574,8 +574,8 @@ namespace Selsanix
             for (ext = 5; ext <= 150; ext++)
             {
                 scrX = (int)(ext * 10 * ar_h) + marginCal;
-                int tamL = ((ext % 10) == 0) ? 4 : (((ext % 5) == 0) ? 2 : 1);
-                e.Graphics.DrawLine(pen, scrX, scrY - tamL, scrX, scrY + tamL);
+                int tickLength = ((ext % 10) == 0) ? 4 : (((ext % 5) == 0) ? 2 : 1);
+                e.Graphics.DrawLine(pen, scrX, scrY - tickLength, scrX, scrY + tickLength);
             }
 
             e.Graphics.DrawLine(pen, (int)(40 * ar_h) + marginCal, 0, (int)(40f * ar_h) + marginCal, h - 1);
@@ -584,8 +584,8 @@ namespace Selsanix
                 // Label values are ext * 10, from -100 to 300, and a label is drawn on every fifth
                 // tick.
                 scrY = h - (int)(ar_v * 10f * ext - ky);
-                int tamL = (ext % 5) == 0 ? 4 : 2;
-                e.Graphics.DrawLine(pen, (int)(40f * ar_h) - tamL + marginCal, scrY, (int)(40f * ar_h) + marginCal, scrY);
+                int tickLength = (ext % 5) == 0 ? 4 : 2;
+                e.Graphics.DrawLine(pen, (int)(40f * ar_h) - tickLength + marginCal, scrY, (int)(40f * ar_h) + marginCal, scrY);
                 if ((ext % 5) == 0)
                 {
                     tr = new Rectangle(0, scrY - fh / 2, (int)(40f * ar_h) - 6 + marginCal, scrY + fh / 2);

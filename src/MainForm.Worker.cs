@@ -719,7 +719,7 @@ namespace Selsanix
             miEditFrameInsert.Enabled = tsbFrameInsert.Enabled = cmiFrameInsert.Enabled = e && project.Axf.Count > 0 && gridFrames.CurrentCell != null;
             miEditFrameDelete.Enabled = tsbFrameDelete.Enabled = cmiFrameDelete.Enabled = !b && project.Axf.Count > 0;
             miViewDevices.Enabled = tsbDevices.Enabled = false;
-            miToolsImageProperites.Enabled = e;
+            miToolsImageProperties.Enabled = e;
             miToolsCCDFilter.Enabled = e;
             miToolsExtractR.Enabled = miToolsExtractG.Enabled = miToolsExtractB.Enabled = e;
             miToolsExtractGreyscale.Enabled = miToolsExtract16_3.Enabled = miToolsExtractRefresh.Enabled = e;

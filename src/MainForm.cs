@@ -59,7 +59,7 @@ namespace Selsanix
         private ToolStripMenuItem miViewColors;
         private ToolStripMenuItem miViewProjectInfo;
         private ToolStripMenuItem miTools;
-        private ToolStripMenuItem miToolsImageProperites;
+        private ToolStripMenuItem miToolsImageProperties;
         private ToolStripSeparator toolStripMenuItem6;
         private ToolStripMenuItem miToolsCCDFilter;
         private ToolStripMenuItem miToolsExtract;

@@ -43,7 +43,7 @@ namespace Selsanix
             this.pageTransform = new Selsanix.NotebookPage();
             this.tablePanelTransform = new Selsanix.ATablePanel();
             this.labelTransform1 = new Selsanix.ALabel();
-            this.labelTranform2 = new Selsanix.ALabel();
+            this.labelTransform2 = new Selsanix.ALabel();
             this.linkTransformRed = new Selsanix.ALink();
             this.linkTransformDirect = new Selsanix.ALink();
             this.linkTransformGreen = new Selsanix.ALink();
@@ -452,7 +452,7 @@ namespace Selsanix
             this.tablePanelTransform.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 10F));
             this.tablePanelTransform.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tablePanelTransform.Controls.Add(this.labelTransform1, 0, 0);
-            this.tablePanelTransform.Controls.Add(this.labelTranform2, 2, 0);
+            this.tablePanelTransform.Controls.Add(this.labelTransform2, 2, 0);
             this.tablePanelTransform.Controls.Add(this.linkTransformRed, 2, 1);
             this.tablePanelTransform.Controls.Add(this.linkTransformDirect, 0, 1);
             this.tablePanelTransform.Controls.Add(this.linkTransformGreen, 2, 2);
@@ -486,15 +486,15 @@ namespace Selsanix
             this.labelTransform1.TabIndex = 0;
             this.labelTransform1.Text = "Thickness";
             // 
-            // labelTranform2
+            // labelTransform2
             // 
-            this.labelTranform2.AutoSize = true;
-            this.labelTranform2.Location = new System.Drawing.Point(294, 0);
-            this.labelTranform2.Margin = new System.Windows.Forms.Padding(0);
-            this.labelTranform2.Name = "labelTranform2";
-            this.labelTranform2.Size = new System.Drawing.Size(70, 13);
-            this.labelTranform2.TabIndex = 1;
-            this.labelTranform2.Text = "Color Extract.";
+            this.labelTransform2.AutoSize = true;
+            this.labelTransform2.Location = new System.Drawing.Point(294, 0);
+            this.labelTransform2.Margin = new System.Windows.Forms.Padding(0);
+            this.labelTransform2.Name = "labelTransform2";
+            this.labelTransform2.Size = new System.Drawing.Size(70, 13);
+            this.labelTransform2.TabIndex = 1;
+            this.labelTransform2.Text = "Color Extract.";
             // 
             // linkTransformRed
             // 
@@ -1160,7 +1160,7 @@ namespace Selsanix
         private System.Windows.Forms.DataGridViewTextBoxColumn colPage;
         private Selsanix.ATablePanel tablePanelTransform;
         private Selsanix.ALabel labelTransform1;
-        private Selsanix.ALabel labelTranform2;
+        private Selsanix.ALabel labelTransform2;
         private Selsanix.ALink linkTransformRed;
         private Selsanix.ALink linkTransformDirect;
         private Selsanix.ALink linkTransformGreen;

@@ -372,7 +372,7 @@ namespace Selsanix
             e.Graphics.DrawLine(pen, 0, y, tablePanelTransform.Width - 1, y);
             // Vertical separator 5 pixels left of the second column's header, inside the 10-pixel
             // spacer column between the two link columns.
-            int x = labelTranform2.Left - 5;
+            int x = labelTransform2.Left - 5;
             e.Graphics.DrawLine(pen, x, 0, x, tablePanelTransform.Height - 1);
         }
 

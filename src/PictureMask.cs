@@ -39,7 +39,7 @@ namespace Selsanix
 		/// <summary>
 		/// Whether the minimum and user thickness marks are painted.
 		/// </summary>
-		private bool min, usr;
+		private bool showMinimum, showUsrMark;
 		/// <summary>
 		/// Mark positions in picture pixels, scaled by zoom only when painted.
 		/// </summary>
@@ -54,7 +54,7 @@ namespace Selsanix
 		/// <summary>
 		/// Centre, limit and contact circle radii in picture pixels, clamped by their properties.
 		/// </summary>
-		private int crad, lrad, arad;
+		private int crad, lrad, contactRadius;
 		private bool hoverDrg, hoverRot, hoverRsz;
 		private bool dragging, rotating, resizing, contact;
 		private TextFormatFlags tf;
@@ -135,22 +135,22 @@ namespace Selsanix
 
 		public bool ShowMinimum
 		{
-			get { return min; }
+			get { return showMinimum; }
 			set
 			{
-				min = value;
+				showMinimum = value;
 				// Setting the minimum state, true or false, also clears the user mark.
-				usr = false;
+				showUsrMark = false;
 				OnMaskChanged(false, false);
 			}
 		}
 
 		public bool ShowUsrThickMark
 		{
-			get { return usr; }
+			get { return showUsrMark; }
 			set
 			{
-				usr = value;
+				showUsrMark = value;
 				OnMaskChanged(false, false);
 			}
 		}
@@ -262,14 +262,14 @@ namespace Selsanix
 
 		public int RadiusContact
 		{
-			get { return arad; }
+			get { return contactRadius; }
 			set
 			{
-				arad = value;
+				contactRadius = value;
 				// Keeps the contact radius between 10 and 2000; unlike the other radii, this
 				// setter raises no MaskChanged.
-				if (arad < 10) arad = 10;
-				if (arad > 2000) arad = 2000;
+				if (contactRadius < 10) contactRadius = 10;
+				if (contactRadius > 2000) contactRadius = 2000;
 			}
 		}
 		#endregion
@@ -293,7 +293,7 @@ namespace Selsanix
 			crad = 99;
 			lrad = 240;
 			dragging = rotating = resizing = false;
-			min = usr = false;
+			showMinimum = showUsrMark = false;
 			minPos = usrPos = Point.Empty;
 			minVal = cntVal = usrVal = 0;
 			font = null;
@@ -350,7 +350,7 @@ namespace Selsanix
 		/// <param name="aThickness">Minimum thickness.</param>
 		public void SetMinMark(double X, double Y, int aThickness)
 		{
-			min = true;
+			showMinimum = true;
 			// X and Y are offsets from the centre with Y pointing up, so Y is subtracted: centre
 			// (100, 80) with X 10.4 and Y 3.6 gives (110, 76).
 			minPos = new Point(center.X + (int)Math.Round(X), center.Y - (int)Math.Round(Y));
@@ -366,7 +366,7 @@ namespace Selsanix
 		/// <param name="aThickness">Thickness.</param>
 		public void SetUsrMark(double aRadius, int aThickness)
 		{
-			usr = true;
+			showUsrMark = true;
 			// The vertical 2-D results option turns the direction by 90 degrees, then degrees
 			// become radians.
 			double angl = (angle + (cfg.Results2DVertical ? 90 : 0)) * Math.PI / 180;
@@ -484,7 +484,7 @@ namespace Selsanix
 			if (contact)
 			{
 				// The contact radius is scaled the same way.
-				int apr = (int)(arad * pic.Zoom);
+				int apr = (int)(contactRadius * pic.Zoom);
 				Rectangle rm = new Rectangle(px - apr, py - apr, apr * 2, apr * 2);
 				gp.Reset();
 				// A rectangle with the circle inside, filled with the path's default alternate
@@ -549,7 +549,7 @@ namespace Selsanix
 			DrawCenterThickness(aGrph, cntVal.ToString(), px + val, py + val - 3, colIdle);
 
 			// Paint minimum thickness
-			if (min)
+			if (showMinimum)
 			{
 				// Marks are stored in picture pixels and scaled here like the centre.
 				int pmx = (int)(minPos.X * pic.Zoom);
@@ -558,7 +558,7 @@ namespace Selsanix
 			}
 
 			// Paint user measured thickness
-			if (usr)
+			if (showUsrMark)
 			{
 				int pmx = (int)(usrPos.X * pic.Zoom);
 				int pmy = (int)(usrPos.Y * pic.Zoom);

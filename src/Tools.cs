@@ -1375,10 +1375,10 @@ namespace Selsanix
             // The band fades from c to fully transparent c downward.
             DrawGrad(aGrph, r, c, Color.FromArgb(0, c), LinearGradientMode.Vertical);
         }
-        public static void DrawLogoCorner(Graphics aGprh, Rectangle aRect)
+        public static void DrawLogoCorner(Graphics aGrph, Rectangle aRect)
         {
             using (Image img = Resources.img_big_mask)
-                DrawImage(img, aGprh, aRect.Right - img.Width / 2 - 6, -img.Height / 2 + 3);
+                DrawImage(img, aGrph, aRect.Right - img.Width / 2 - 6, -img.Height / 2 + 3);
         }
         public static void DrawDlgTitle(Graphics aGrph, Rectangle aRect, Image aIcon, Font aFont, string aText)
         {
@@ -1597,11 +1597,11 @@ namespace Selsanix
         }
         public static int LabToCol(double L, double a, double b)
         {
-            double r, g, b7;
-            LabToRGB(L, a, b, out r, out g, out b7);
+            double r, g, blue;
+            LabToRGB(L, a, b, out r, out g, out blue);
             // Channels are packed as R + G*256 + B*65536, the Windows COLORREF byte order.
             // Fractions are truncated, and negative channels corrupt the neighbouring bytes.
-            return (int)(r) + (int)(g) * 256 + (int)(b7) * 65536;
+            return (int)(r) + (int)(g) * 256 + (int)(blue) * 65536;
         }
         public static int Gamma(int V, double K)
         {

@@ -52,7 +52,7 @@ namespace Selsanix.Tests
                     Gui.Find<Button>(dlg, "buttonOK").PerformClick();
                 }
             });
-            Gui.Menu("MenuTools_Click", "miToolsImageProperites");
+            Gui.Menu("MenuTools_Click", "miToolsImageProperties");
             Assert.Equal(new[] { false, false, true, true }, accepted);
             Assert.StartsWith("Value is not valid as [Int32].", notes[0]);
             Assert.StartsWith("Value must be in range [1 .. 20000].", notes[1]);
