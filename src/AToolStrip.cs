@@ -92,8 +92,8 @@ namespace Selsanix
       this.clickThrough = true;
       this.kind = ToolStripKinds.Normal;
       this.toolTipsType = ToolTipsTypes.ActiveForm;
-      this.hoveredItem = (ToolStripItem) null;
-      this.toolTip = (ToolTip) null;
+      this.hoveredItem = null;
+      this.toolTip = null;
     }
 
     protected override void WndProc(ref Message m)
@@ -126,7 +126,7 @@ namespace Selsanix
         // change ShowAlways, which lets hints show while the window is inactive.
         this.toolTip = new ToolTip();
         this.toolTip.ShowAlways = this.toolTipsType == ToolTipsTypes.Always;
-        this.toolTip.SetToolTip((Control) this, string.Empty);
+        this.toolTip.SetToolTip(this, string.Empty);
       }
     }
 
@@ -147,17 +147,17 @@ namespace Selsanix
       // or empty space, clears the text so a stale hint is not left showing.
       if (this.hoveredItem is ToolStripButton || this.hoveredItem is ToolStripDropDownButton || (this.hoveredItem is ToolStripSplitButton || this.hoveredItem is ToolStripLabel))
       {
-        this.toolTip.SetToolTip((Control) this, this.hoveredItem.ToolTipText);
+        this.toolTip.SetToolTip(this, this.hoveredItem.ToolTipText);
       }
       else
       {
-        this.toolTip.SetToolTip((Control) this, string.Empty);
+        this.toolTip.SetToolTip(this, string.Empty);
       }
     }
 
     public void PlaceControl(Control aControl, ToolStripItem aTargetItem)
     {
-      if ((object) (aControl as ComboBox) != null)
+      if (aControl is ComboBox)
         (aControl as ComboBox).ItemHeight = this.Font.Height + 1;
       int width = aTargetItem.Bounds.Width;
       int height = aControl.Height;

@@ -619,7 +619,7 @@ namespace Selsanix {
             int a = ax + 8; // AXIS text
             int c, d = 10; // CUBE mark
             int c1 = 70; // CUBE numbers
-            float pS = (float)Scale3D, p;
+            float pS = Scale3D, p;
             // The ER view is drawn inverted: the Z axis runs down from Max3D, so lower values
             // appear higher on the chart.
             bool bEvalRed = cfg.Results3DSerie == 6;
@@ -633,7 +633,7 @@ namespace Selsanix {
             // / 4 per tick.
             int dx = o3 / 4;
             double dm = (RangeXMax / ((double)o3 / dx));
-            p = (float)Min3D;
+            p = Min3D;
             string t1, t2;
             for (int i = -o3 / dx; i <= o3 / dx; i++) {
                 float iS = (float)(i * dx * dx3D);

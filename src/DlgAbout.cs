@@ -79,8 +79,8 @@ namespace Selsanix
       buttonOK.Location = new Point(ClientSize.Width - buttonOK.Width - margin, ClientSize.Height - buttonOK.Height - margin);
       // The link sits two bold-font lines plus 2 pixels above the bottom margin; with height 358
       // and font height 15 it lands at y = 318, and the version label lands at 335.
-      linkHome.Location = new Point(margin, ClientSize.Height - margin - (int)fontBold.Height * 2 - 2);
-      labelVersion.Location = new Point(margin, ClientSize.Height - margin - (int)fontBold.Height);
+      linkHome.Location = new Point(margin, ClientSize.Height - margin - fontBold.Height * 2 - 2);
+      labelVersion.Location = new Point(margin, ClientSize.Height - margin - fontBold.Height);
     } // OnLoad
     
     /// <summary>OnPaint.</summary>

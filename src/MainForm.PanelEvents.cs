@@ -27,7 +27,7 @@ namespace Selsanix
                 // 1), so the top row lands exactly on Calib.Length. With Length 800 and Height
                 // 401, row 200 gives k = 400.
                 k = (int)(rY * step);
-                brush.Color = ColorTranslator.FromWin32((int)Eval.cell[1, k]);
+                brush.Color = ColorTranslator.FromWin32(Eval.cell[1, k]);
                 // Row 0 is drawn at the bottom of the panel, so thickness grows upward on screen.
                 scrY = (panelColors.Height - 1) - rY;
                 e.Graphics.FillRectangle(brush, 0, scrY, w, 1);
@@ -74,7 +74,7 @@ namespace Selsanix
 
             // The reference line uses the same value-to-row mapping as the markers, so all three
             // share one vertical scale.
-            scrY = (int)((panelColors.Height - 1) - (double)refThickness / step);
+            scrY = (int)((panelColors.Height - 1) - refThickness / step);
             brush.Color = Color.FromArgb(0x70, 0x20, 0x20, 0x20);
             e.Graphics.FillRectangle(brush, 5, scrY - 1, panelColors.Width - 6, 3);
             pen.Color = colorMarkerRef;
@@ -87,7 +87,7 @@ namespace Selsanix
             // to -Height + 2 places the label near the bottom edge.
             e.Graphics.RotateTransform(-90.0F);
             e.Graphics.DrawString(txt, fontColors, Brushes.Yellow,
-                (float)(-panelColors.Height + 2), (float)2);
+                (float)(-panelColors.Height + 2), 2f);
         }
 
         private void panelColors_MouseDown(object sender, MouseEventArgs e)
@@ -527,7 +527,7 @@ namespace Selsanix
         private void panelCalibrationColor_Paint(object sender, PaintEventArgs e)
         {
             Rectangle r = new Rectangle(2, 0, panelCalibrationColor.Width - 4, panelCalibrationColor.Height - 2);
-            brush.Color = ColorTranslator.FromWin32((int)Eval.cell[1, (int)refThickness]);
+            brush.Color = ColorTranslator.FromWin32(Eval.cell[1, (int)refThickness]);
             e.Graphics.FillRectangle(brush, r);
 
             TextFormatFlags fmt = TextFormatFlags.HorizontalCenter | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding;

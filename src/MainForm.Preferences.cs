@@ -200,7 +200,7 @@ namespace Selsanix
             Rectangle sbounds = Screen.GetWorkingArea(this);
             ini.Section = "Common";
             cfg.CheckNET = ini.Get("CheckNET", true);
-            cfg.MaxRecentFiles = ini.Get("MaxRecentFiles", 9);
+            cfg.MaxRecentFiles = ini.Get("MaxRecentFiles", maxRecentFiles);
             cfg.Antialiasing = ini.Get("Antialiasing", true);
             cfg.ColorCoords = ini.Get("ColorCoords", 0);
             cfg.DefaultFormat = ini.Get("DefaultFormat", 0);

@@ -393,12 +393,12 @@ namespace Selsanix
             {
                 appBarCallback = WinApi.RegisterWindowMessage("AppBarMessage");
                 abd.uCallbackMessage = appBarCallback;
-                WinApi.SHAppBarMessage((int)WinApi.ABM_NEW, ref abd);
+                WinApi.SHAppBarMessage(WinApi.ABM_NEW, ref abd);
                 appBarRegistered = true;
             }
             if (!aRegister && appBarRegistered)
             {
-                WinApi.SHAppBarMessage((int)WinApi.ABM_REMOVE, ref abd);
+                WinApi.SHAppBarMessage(WinApi.ABM_REMOVE, ref abd);
                 appBarRegistered = false;
             }
         }

@@ -836,8 +836,8 @@ namespace Selsanix
         private void UpdateRangeInfo()
         {
             // номера диапазонов
-            numRangeMin.SetValue((object) Filter.rngMinNew);
-            numRangeMax.SetValue((object) Filter.rngMaxNew);
+            numRangeMin.SetValue(Filter.rngMinNew);
+            numRangeMax.SetValue(Filter.rngMaxNew);
             // The labels show the measured bounds rngMin and rngMax; the spinners edit only the
             // proposed ones.
             labelRangeMin.Text = string.Format("Min from {0} to", Filter.rngMin);

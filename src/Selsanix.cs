@@ -498,7 +498,7 @@ namespace Selsanix
       Array.Copy(BitConverter.GetBytes((uint)0),       0, Data, 6, 4);  //reserved
       // The pixel data offset of 54 equals BmpHdrSize, so GetBGR/SetBGR and image loaders agree on
       // where the pixels start.
-      Array.Copy(BitConverter.GetBytes((uint)54),      0, Data, 10, 4); //offset to data
+      Array.Copy(BitConverter.GetBytes((uint)BmpHdrSize),      0, Data, 10, 4); //offset to data
       // 40 is the size of the info header that follows, which gives 14 + 40 = 54 bytes in total.
       Array.Copy(BitConverter.GetBytes((uint)40),      0, Data, 14, 4); //header size (following)
       Array.Copy(BitConverter.GetBytes((uint)aWidth),  0, Data, 18, 4); //width in pixels

@@ -171,8 +171,8 @@ namespace Selsanix
             if (aType == MsgTypes.Info && quietMode) return;
             // The progress dialog takes messages while it is open; otherwise the main form does.
             // The target form must implement IMsgLogForm, or the cast throws.
-            Form frm = (Form)Application.OpenForms["DlgProgress"];
-            if (frm == null) frm = (Form)Application.OpenForms["MainForm"];
+            Form frm = Application.OpenForms["DlgProgress"];
+            if (frm == null) frm = Application.OpenForms["MainForm"];
             if (frm != null)
             {
                 f = (IMsgLogForm)frm;
@@ -189,7 +189,7 @@ namespace Selsanix
         }
         public static void ShowMsgLog()
         {
-            Form frm = (Form)Tools.GetMainForm();
+            Form frm = Tools.GetMainForm();
             if (frm != null) ((IMsgLogForm)frm).ShowMsgLog();  //abre form de mensajes
         }
         public static void NA()
@@ -1220,7 +1220,7 @@ namespace Selsanix
                 }
             }
             finally
-            { if (pen != null) ((IDisposable)(pen)).Dispose(); }
+            { if (pen != null) pen.Dispose(); }
         }
         public static void DrawXPBullet(Graphics aGrph, Rectangle aRect, Color aColor)
         {
