@@ -107,8 +107,8 @@ public static class Eval
 
 		case 2:
 		double
-			dL, Cab, Sab, Hab, C1ab, H1ab, dCab, dHab,
-			SL, SC, SH, T, dRo, dTheta, de1, lpr;
+			dL, Cab, Hab, C1ab, H1ab, dCab, dHab,
+			SL, SC, SH, T, dRo, dTheta, de1;
 		dL = Math.Sqrt(
 				Math.Pow(x.R-celd[i].R, 2) +
 				Math.Pow(x.G-celd[i].G, 2) +
@@ -121,7 +121,6 @@ public static class Eval
 		C1ab = Tools.Hypot(celd[i].G, celd[i].B);
 		H1ab = Math.Atan2(celd[i].G, celd[i].B) + 360;
 		if (H1ab>360) H1ab -= 360;
-		lpr = celd[i].R;
 		dCab = Cab-C1ab;
 		dHab = 2*Math.Sqrt(Cab*C1ab)*Math.Sin((Hab-H1ab)/2);
 		SL = (x.R>16) ? 0.040975*x.R/(1 + 0.01765*x.R) : 0.511;
@@ -188,8 +187,8 @@ public static class Eval
 		case 2:
 		int k = (i<celd.Length)? i: celd.Length-1;
 		double
-			dL, Cab, Sab, Hab, C1ab, H1ab, dCab, dHab,
-			SL, SC, SH, T, dRo, dTheta, de1, lpr;
+			dL, Cab, Hab, C1ab, H1ab, dCab, dHab,
+			SL, SC, SH, T, dRo, dTheta, de1;
 		dL = Math.Sqrt(
 				Math.Pow(x.R-celd[k].R, 2) +
 				Math.Pow(x.G-celd[k].G, 2) +
@@ -200,7 +199,6 @@ public static class Eval
 		C1ab = Tools.Hypot(celd[k].G, celd[k].B);
 		H1ab = Math.Atan2(celd[k].G, celd[k].B) + 360;
 		if (H1ab>360) H1ab -= 360;
-		lpr = celd[k].R;
 		dCab = Cab-C1ab;
 		dHab = 2*Math.Sqrt(Cab*C1ab)*Math.Sin((Hab-H1ab)/2);
 		SL = (x.R>16) ? 0.040975*x.R/(1 + 0.01765*x.R) : 0.511;
@@ -315,10 +313,6 @@ public static double Correct(double H0, double X, double Y)
 	{
 	double res = H0;
 	double R = Tools.Hypot(X, Y);
-
-	int
-		ww = pic.Width,
-		w = pic.Height;
 
 	double
 		P = (pic.Values.Load.Real > 0) ? pic.Values.Load.Real : 29,
@@ -547,9 +541,7 @@ public static bool ThickSmartPyramid()
 	int cx = pic.Mask.Center.X, cy = pic.Mask.Center.Y;
 	if (pic.Contains(cx, cy)) pic.SetLongA(cx, cy, cen);
 	int
-		rl = cx,
-		ri = pic.Mask.RadiusLimit,
-		lc = pic.Mask.RadiusLimit;
+		rl = cx;
 	if (cy > rl) rl = cy;
 	if (pic.Width - cx > rl) rl = pic.Width - cx;
 	if (pic.Height - cy > rl) rl = pic.Height - cy;
@@ -588,9 +580,7 @@ public static bool ThickSmartColorPyramid()
 	int cx = pic.Mask.Center.X, cy = pic.Mask.Center.Y;
 	if (pic.Contains(cx, cy)) SetCorr(cx, cy, Best(Center, Range, pic.Slab(cx, cy), pic.Mode));
 	int
-		rl = cx,
-		ri = pic.Mask.RadiusLimit,
-		lc = pic.Mask.RadiusLimit;
+		rl = cx;
 	if (cy > rl) rl = cy;
 	if (pic.Width - cx > rl) rl = pic.Width - cx;
 	if (pic.Height - cy > rl) rl = pic.Height - cy;

@@ -81,7 +81,6 @@ namespace Selsanix
             e.Graphics.DrawLine(pen, 6, scrY, panelColors.Width - 3, scrY);
 
             string txt = Math.Round(refThickness, MidpointRounding.AwayFromZero).ToString();
-            SizeF szl = e.Graphics.MeasureString(txt, fontColors);
 
             // After the -90° rotation the x axis runs up the panel. That is why a negative x equal
             // to -Height + 2 places the label near the bottom edge.

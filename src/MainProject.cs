@@ -522,7 +522,6 @@ namespace Selsanix
 				// open file
 				using ( FileStream fs = File.OpenRead( FileName ) )
 					{
-					long flen = fs.Length;
 					using ( BinaryReader reader = new BinaryReader( fs ) )
 						{
 						// read frame header
@@ -616,7 +615,6 @@ namespace Selsanix
 				// open file
 				using ( FileStream fs = File.OpenRead( aFileName ) )
 					{
-					long flen = fs.Length;
 					using ( BinaryReader reader = new BinaryReader( fs ) )
 						{
 						// read calibration
@@ -671,7 +669,6 @@ namespace Selsanix
 				// leaves the old tail bytes at the end of the file.
 				using ( FileStream fs = File.OpenWrite( FileName ) )
 					{
-					long flen = fs.Length;
 					using ( BinaryWriter writer = new BinaryWriter( fs ) )
 						{
 						// write frame header
@@ -755,7 +752,6 @@ namespace Selsanix
 				using ( FileStream fs = File.OpenWrite( aFileName ) )
 					{
 					// OpenWrite keeps any existing bytes past the new end, as in Save.
-					long flen = fs.Length;
 					using ( BinaryWriter writer = new BinaryWriter( fs ) )
 						{
 						// write calibration
