@@ -817,10 +817,10 @@ namespace Selsanix
 				case 428:	// Straighten from horizontal contact line
 					StartAction(Actions.Straighten);
 		            break;
-				case 429:	// Rotate 90 clockwise
+				case 429:	// Rotate 90 counter clockwise
 					StartAction(Actions.Rotate, 90.0);
 		            break;
-				case 430:	// Rotate 90 counter clockwise
+				case 430:	// Rotate 90 clockwise
 					StartAction(Actions.Rotate, -90.0);
 					break;
 				case 431:	// Custom angle rotation
@@ -941,19 +941,19 @@ namespace Selsanix
 
             switch (Convert.ToInt32(a.Tag))
             {
-            	case 601:	// using selsanix
+            	case 601:	// contents
 					ShowHelp("achi1var.htm");
 					break;
-				case 602:	// interference fringe images
+				case 602:	// using the program
 					ShowHelp("achi275f.htm");
 					break;
-				case 603:	// eye capture imaging systems
+				case 603:	// tools
 					ShowHelp("achi909x.htm");
 					break;
-				case 604:	// index
+				case 604:	// menus
                     ShowHelp("achi0lo3.htm");
                     break;
-				case 605:	// acknowledgments
+				case 605:	// hints and tips
 					ShowHelp("achi52cz.htm");
                     break;
 			    case 606:  // license activation

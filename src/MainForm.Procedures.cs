@@ -867,7 +867,7 @@ namespace Selsanix
 				UpdateRecentFilesMenu();
 		}
 		#endregion
-		#region IMsgLogForm Members
+		#region Public Procedures
 
 		public void Integrate()
 		{
