@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -143,6 +144,12 @@ namespace Selsanix.Tests
                     Assert.InRange(model.G, frame.G - 4, frame.G + 4);
                     Assert.InRange(model.B, frame.B - 4, frame.B + 4);
                 }
+
+                // Select best once more on the same colours gives the same model
+                Func<double[]> table = () => Eval.celd.Take(2001).SelectMany(c => new[] { c.R, c.G, c.B }).ToArray();
+                double[] first = table();
+                Gui.Menu("MenuTools_Click", "miToolsCalibPolynomic");
+                Assert.Equal(first, table());
             }
         }
 
