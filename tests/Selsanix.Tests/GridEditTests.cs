@@ -70,6 +70,7 @@ namespace Selsanix.Tests
                     if (Math.Sqrt(Math.Pow(x - pic.Mask.Center.X, 2) + Math.Pow(y - pic.Mask.Center.Y, 2)) < pic.Mask.RadiusLimit)
                         inside++;
             int[] counts = null, recounted = null;
+            int painted = 0, inColour = 0;
             bool accepted = false;
             // Tools > Thickness > Histogram; the first limit is raised to the third one's
             Gui.OnDialog<DlgHistogram>(dlg =>
@@ -78,6 +79,24 @@ namespace Selsanix.Tests
                 {
                     DataGridView grid = Gui.Find<DataGridView>(dlg, "grid");
                     counts = Counts(grid);
+                    // Apply colours: the points the second row counts, between the first and
+                    // second limits, take the second row's colour
+                    Gui.Field<ToolStripItem>(dlg, "tsbApply").PerformClick();
+                    byte[] buf = Gui.Field<byte[]>(dlg, "buf");
+                    int colour = Gui.Field<int[]>(dlg, "colors")[2], scan = pic.Scan, bpp = pic.Bpp;
+                    int low = (int)grid.Rows[0].Cells[0].Value, high = (int)grid.Rows[1].Cells[0].Value;
+                    for (int y = 0; y < pic.Height; y++)
+                        for (int x = 0; x < pic.Width; x++)
+                        {
+                            int ptr = y * scan + x * bpp;
+                            double value = buf[ptr + 1] * 256 + buf[ptr + 2] + buf[ptr] * 0.1;
+                            if (Math.Sqrt(Math.Pow(x - pic.Mask.Center.X, 2) + Math.Pow(y - pic.Mask.Center.Y, 2)) < pic.Mask.RadiusLimit && value > low && value <= high)
+                            {
+                                painted++;
+                                if (colour == (pic.BmpData[ptr + 2] | pic.BmpData[ptr + 1] << 8 | pic.BmpData[ptr] << 16))
+                                    inColour++;
+                            }
+                        }
                     accepted = Type(grid, grid.Rows[0].Cells[0], grid.Rows[2].Cells[0].Value.ToString());
                     recounted = Counts(grid);
                 }
@@ -89,6 +108,8 @@ namespace Selsanix.Tests
             Gui.Menu("MenuTools_Click", "miToolsThickHistogram");
             Assert.True(accepted);
             Assert.Equal(inside, counts.Sum());
+            Assert.True(painted > 0);
+            Assert.Equal(new[] { counts[1], counts[1] }, new[] { painted, inColour });
             Assert.Equal(new[] { counts[0] + counts[1] + counts[2], 0, counts[2] }, recounted.Take(3));
         }
     }
