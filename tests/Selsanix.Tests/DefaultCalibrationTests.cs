@@ -68,6 +68,26 @@ namespace Selsanix.Tests
                 Gui.Menu("MenuFile_Click", "miFileNew");
                 Gui.Menu("MenuOptions_Click", "miOptionsCalibCustom");
                 Assert.Equal(DefCal.R[1], form.Project.Axc.A[1].R);
+
+                // The new project, without frames, switched to calibration length 1500: the
+                // reference table follows the 1500 model beyond entry 1000 too.
+                byte version = form.Project.Version;
+                try
+                {
+                    form.Project.Version |= 2;
+                    Eval.celd[1200] = new SBGR();
+                    form.UpdateRefData();
+                    form.Project.GetFour(Calib.Count, 1500, 1200, out SBGR model);
+                    Assert.Equal(1500, Calib.Length);
+                    SBGR entry = Eval.celd[1200];
+                    Assert.Equal(new[] { model.R, model.G, model.B }, new[] { entry.R, entry.G, entry.B });
+                }
+                finally
+                {
+                    form.Project.Version = version;
+                    form.UpdateRefData();
+                }
+                Assert.Equal(900, Calib.Length);
             }
         }
     }
