@@ -85,6 +85,19 @@ namespace Selsanix.Tests
                         Assert.Equal(r, pic.GetBGR(x, y).R, 0);
                     }
             }
+
+            // Pasted "~\t7" from the first data cell of row 0: "~" leaves that cell and 7 goes
+            // into the next column
+            DataGridViewCell[] cells = { grid.Rows[0].Cells[1], grid.Rows[0].Cells[2] };
+            object[] before = { cells[0].Value, cells[1].Value };
+            grid.CurrentCell = cells[0];
+            ((AValueGrid)grid).TextToGrid("~\t7");
+            object[] after = { cells[0].Value, cells[1].Value };
+            cells[0].Value = before[0];
+            cells[1].Value = before[1];
+            Assert.Equal(before[0], after[0]);
+            Assert.Equal(7.0, Convert.ToDouble(after[1]));
+
             if (!shown)
                 Gui.Menu("MenuView_Click", "miViewFilters");
         }
