@@ -73,6 +73,32 @@ namespace Selsanix.Tests
         }
 
         [Fact]
+        public void Best_UnderModel1_PrefersTheNearHueToTheOppositeOne()
+        {
+            // Model 1 on lightness R and chroma plane (G, B): around entry 505 only entry 502,
+            // of the pixel's chroma turned by 0.3 rad, and entry 508, turned by pi, are near in
+            // lightness; the hue term sin((h - h1) / 2) keeps the opposite hue far.
+            ConfigData cfg = UserConfig.Data;
+            int model = cfg.EvalModel;
+            SBGR[] table = new SBGR[11];
+            Array.Copy(Eval.celd, 500, table, 0, 11);
+            try
+            {
+                cfg.EvalModel = 1;
+                for (int i = 500; i <= 510; i++)
+                    Eval.celd[i] = new SBGR(40, 0, 250);
+                Eval.celd[502] = new SBGR(40 * Math.Cos(0.3), 40 * Math.Sin(0.3), 50);
+                Eval.celd[508] = new SBGR(-40, 0, 50);
+                Assert.InRange(Eval.Best(505, 5, new SBGR(40, 0, 50), 0), 501.1, 502.9);
+            }
+            finally
+            {
+                cfg.EvalModel = model;
+                Array.Copy(table, 0, Eval.celd, 500, 11);
+            }
+        }
+
+        [Fact]
         public void CheckFull_WithoutLicenceFile_IsInvalid()
         {
             // Licensing reads license.alc from AppInfo.PathConfig (local app data / company /
