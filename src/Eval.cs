@@ -382,10 +382,10 @@ public static void Integrate()
 			}
 		cen = Median(r*4 + 1);
 
-		double
-			val = 0;
 		int
 			stav = (int)(cen+0.5);
+		double
+			val = Best(stav, 30, pic.Slab(cx, cy), mode);
 		for (int ot=1;ot<=r;ot++)
 			{
 			val += Best(stav, 30, pic.Slab(cx+ot, cy), mode);

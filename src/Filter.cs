@@ -116,10 +116,8 @@ namespace Selsanix {
       for (int i=-20; i<=20; i++)
       {
         double v = 0; vsum=0;
-        // Compares the signed offset i, so every negative i passes; the test is not symmetric
-        // around zero.
-        if (i <= Math.Abs(lo)) { v += vlo/tlo; vsum += vlo; }
-        if (i <= Math.Abs(hi)) { v -= vhi/thi; vsum += vhi; }
+        if (Math.Abs(i) <= Math.Abs(lo)) { v += vlo/tlo; vsum += vlo; }
+        if (Math.Abs(i) <= Math.Abs(hi)) { v -= vhi/thi; vsum += vhi; }
         if (i == 0)
           { v = vlo/tlo + vhi; vsum = vlo + vhi; }
         convh[i+20] = convv[i+20] = (vsum == 0 ? 0 : v / vsum);
@@ -276,10 +274,9 @@ namespace Selsanix {
 
       pic.CreateUndo();
       int res = resMedian;
-      // Rows start at 0 but the window reaches ly-res, so the first res rows read above the
-      // picture.
+      // Rows and columns within res of the border are left unfiltered.
       project.InitProgress(pic.Height-res);
-      for (int ly=0; ly<pic.Height-res; ly++)
+      for (int ly=res; ly<pic.Height-res; ly++)
       {
         project.SetProgress(ly);
         if (project.Worker.CancellationPending) return false;
@@ -295,7 +292,7 @@ namespace Selsanix {
           {
             for (int x=-res; x<=res; x++)
             {
-              Eval.medi[t] = pic.Sing(lx+x, ly+y).R;
+              Eval.medi[t] = pic.Undo.Sing(lx+x, ly+y).R;
               t++;
             }
           }

@@ -144,8 +144,9 @@ namespace Selsanix.Tests
         [Fact]
         public void FiltersPanel_LowHighPassAndGetRange()
         {
-            // Grey 20 with a 3 x 3 block of 230 in the middle.
-            MainForm form = Gui.OpenProject(Gui.MakeFrame(60, 50, (x, y) => Math.Abs(x - 30) <= 1 && Math.Abs(y - 25) <= 1 ? Color.FromArgb(230, 230, 230) : Color.FromArgb(20, 20, 20)));
+            // Two frames of grey 20 with a 3 x 3 block of 230 in the middle.
+            Func<int, int, Color> block = (x, y) => Math.Abs(x - 30) <= 1 && Math.Abs(y - 25) <= 1 ? Color.FromArgb(230, 230, 230) : Color.FromArgb(20, 20, 20);
+            MainForm form = Gui.OpenProject(Gui.MakeFrame(60, 50, block), Gui.MakeFrame(60, 50, block));
             using (Gui.CloseMessages(new List<Type>()))
             {
                 MainPicture pic = Gui.ChooseFrame(0);
@@ -167,6 +168,16 @@ namespace Selsanix.Tests
                 Click(refresh);
                 string max = Gui.Find<Control>(filters, "labelRangeMax").Text;
 
+                // Low pass radius 5 under high pass radius 10 on the second frame: 11 taps each
+                // way, so pixels 10 left or right of the block stay grey.
+                NumericUpDown lowRes = Gui.Field<NumericUpDown>(filters, "numLowPassRes");
+                decimal wasLow = lowRes.Value;
+                lowRes.Value = 5;
+                pic = Gui.ChooseFrame(1);
+                Click(Gui.Find<Control>(filters, "aLink2"));
+                lowRes.Value = wasLow;
+                int[] across = { pic.GetBGR(30, 25).R, pic.GetBGR(20, 25).R, pic.GetBGR(40, 25).R };
+
                 channel.SelectedIndex = was;
                 Gui.WaitIdle();
                 if (!shown) Gui.Menu("MenuView_Click", "miViewFilters");
@@ -174,6 +185,68 @@ namespace Selsanix.Tests
                 int low = (int)Math.Round(20 + 210 * 9 / 441.0);
                 Assert.Equal(new[] { low, low, low }, new int[] { middle.R, middle.G, middle.B });
                 Assert.Equal(string.Format("Max from {0} to", low), max);
+                double row = Math.Round(20 + 210 * 3 / 11.0);
+                Assert.Equal(new[] { (int)Math.Round((3 * row + 8 * 20) / 11), 20, 20 }, across);
+            }
+        }
+
+        [Fact]
+        public void FiltersPanel_Median_TakesTheMedianOfTheUnfilteredWindow()
+        {
+            MainForm form = Gui.OpenProject(Gui.RingFrame(40, 30, 200, 0.5));
+            using (Gui.CloseMessages(new List<Type>()))
+            {
+                // Tools > Thickness > Direct gives the thickness map that the median works on.
+                MainPicture pic = Gui.ChooseFrame(0);
+                Gui.Menu("MenuTools_Click", "miToolsThickDirect");
+                double[,] h = new double[40, 30];
+                for (int y = 0; y < 30; y++)
+                    for (int x = 0; x < 40; x++)
+                        h[x, y] = pic.Sing(x, y).R;
+                bool shown = cfg.FiltersVisible;
+                if (!shown) Gui.Menu("MenuView_Click", "miViewFilters");
+                PWFilters filters = Gui.Field<PWFilters>(form, "pwFilters");
+                NumericUpDown res = Gui.Field<NumericUpDown>(filters, "numMedianRes");
+                decimal was = res.Value;
+                res.Value = 2;
+                Click(Gui.Find<Control>(filters, "aLink4"));
+                res.Value = was;
+                if (!shown) Gui.Menu("MenuView_Click", "miViewFilters");
+
+                // Pixels within 2 of the edge keep their value; the others take the median of the
+                // 5 x 5 values around them as they were before the filter.
+                for (int y = 0; y < 30; y++)
+                    for (int x = 0; x < 40; x++)
+                    {
+                        double median = h[x, y];
+                        if (x >= 2 && y >= 2 && x < 38 && y < 28)
+                            median = Enumerable.Range(0, 25).Select(i => h[x - 2 + i % 5, y - 2 + i / 5]).OrderBy(v => v).ElementAt(12);
+                        Assert.Equal(median, pic.Sing(x, y).R, 1);
+                    }
+            }
+        }
+
+        [Fact]
+        public void PictureMenu_IntegralCentreValue_AveragesTheCentreCross()
+        {
+            // One film thickness everywhere, so the mean over the centre cross is the centre's own.
+            Gui.OpenProject(Gui.RingFrame(120, 100, 200, 0));
+            using (Gui.CloseMessages(new List<Type>()))
+            {
+                MainPicture pic = Gui.ChooseFrame(0);
+                pic.Mask.Center = new Point(60, 50);
+                pic.Mask.RadiusCenter = 5;
+                Gui.WaitIdle();
+                double plain = Convert.ToDouble(Status("ThickCnt").Cell.Value);
+                ToolStripMenuItem item = Gui.Field<ToolStripMenuItem>(Gui.Main, "cmiPicIntegrateCenter");
+                item.Checked = true;
+                Gui.Menu("cmiPicItem_Click", "cmiPicIntegrateCenter");
+                double integrated = Convert.ToDouble(Status("ThickCnt").Cell.Value);
+                item.Checked = false;
+                Gui.Menu("cmiPicItem_Click", "cmiPicIntegrateCenter");
+
+                Assert.InRange(plain, 198, 202);
+                Assert.Equal(plain, integrated, 1);
             }
         }
 
